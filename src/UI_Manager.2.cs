@@ -6,7 +6,12 @@ public partial class UI_Manager : MonoBehaviour
 {
 	void Start()
 	{
-		
+		EngData = (Resources.Load("EngData") as TextAsset).text;
+		HinData = (Resources.Load("HinData") as TextAsset).text;
+		// The menu opens on plain team selection; each challenge button sets its own type.
+		PlayerPrefs.SetString("ChallengeType", "Non");
+		Language(PlayerPrefs.GetInt("LanguageId"));
+		UIPop();
 	}
 
 	/// <summary>
