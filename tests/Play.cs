@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Loader;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// One run of the game as a player starts it: the host, the scripts and the stand-ins loaded afresh (so every
+/// static starts clean), a data folder of its own, and the host's typed commands.
+/// </summary>
+public sealed class Play : IDisposable
+{
+	sealed class Fresh : AssemblyLoadContext
+	{
+		public Fresh() : base(true) { }
+		protected override Assembly Load(AssemblyName name) =>
+			name.Name is "Host" or "Game" or "Stubs" ? LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll")) : null;
+	}
+
+	static Play() => DownloadHost.Ready();
+
+	readonly Fresh context = new Fresh();
+	readonly StringBuilder output = new StringBuilder();
+	readonly object session;
+	readonly MethodInfo execute;
+	public readonly string Data;
+
+	/// <summary>Starts at a scene; setup runs first, as a test's own calls before the player starts.</summary>
+	public Play(string scene, Action<Play> setup = null, string data = null)
+	{
+		Data = data ?? Directory.CreateTempSubdirectory("cricket").FullName;
+		Environment.SetEnvironmentVariable("CRICKET_DATA", Data);
+		foreach (string name in new[] { "Stubs", "Game" }) context.LoadFromAssemblyName(new AssemblyName(name));
+		Assembly host = context.LoadFromAssemblyName(new AssemblyName("Host"));
+		Type engine = Type("UnityEngine.Engine");
+		engine.GetField("Print").SetValue(null, (Action<string>)(line => output.AppendLine(line)));
+		setup?.Invoke(this);
+		session = Activator.CreateInstance(host.GetType("Host.Session"));
+		execute = session.GetType().GetMethod("Execute");
+		session.GetType().GetMethod("Start").Invoke(session, new object[] { scene });
+	}
+
+	public Type Type(string name) => context.Assemblies.Select(a => a.GetType(name)).First(t => t != null);
+
+	/// <summary>A test's own call of a static method in the running game.</summary>
+	public object Call(string type, string method, params object[] args) =>
+		Type(type).GetMethods().First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(null, args);
+
+	public object Static(string type, string field) => (object)Type(type).GetField(field)?.GetValue(null) ?? Type(type).GetProperty(field).GetValue(null);
+
+	public object Enum(string type, string value) => System.Enum.Parse(Type(type), value);
+
+	/// <summary>Runs the commands and returns what the game printed meanwhile.</summary>
+	public string Do(params string[] commands)
+	{
+		int start = output.Length;
+		foreach (string c in commands) execute.Invoke(session, new object[] { c });
+		return output.ToString(start, output.Length - start);
+	}
+
+	public string Output => output.ToString();
+
+	/// <summary>The text an object shows, by its path as show prints it (e.g. HUD/Target), or null.</summary>
+	public string Text(string path) => Do("show").Split('\n').Where(l => l.StartsWith("[text] " + path + ": "))
+		.Select(l => l.Substring(("[text] " + path + ": ").Length).TrimEnd('\r')).FirstOrDefault();
+
+	public string Pref(string key) => Do("prefs").Split('\n').Where(l => l.StartsWith("[pref] " + key + " = "))
+		.Select(l => l.Substring(("[pref] " + key + " = ").Length).TrimEnd('\r')).FirstOrDefault();
+
+	public void Dispose()
+	{
+		context.Unload();
+		try { Directory.Delete(Data, true); } catch (IOException) { }
+	}
+}
+
+/// <summary>
+/// A loopback server standing in for the download host, reached through the proxy setting as a phone's
+/// client would reach the real host. The test picks what it answers.
+/// </summary>
+public static class DownloadHost
+{
+	public static byte[] File;
+	static readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+
+	static DownloadHost()
+	{
+		listener.Start();
+		string proxy = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+		foreach (string v in new[] { "http_proxy", "HTTP_PROXY" }) Environment.SetEnvironmentVariable(v, proxy);
+		foreach (string v in new[] { "no_proxy", "NO_PROXY" }) Environment.SetEnvironmentVariable(v, null);
+		new Thread(Serve) { IsBackground = true }.Start();
+	}
+
+	public static string LastRequest;
+
+	/// <summary>Listening, with the proxy setting pointing here, before any client reads that setting.</summary>
+	public static void Ready() { }
+
+	public static void Answer(byte[] file) => File = file;
+
+	static void Serve()
+	{
+		while (true)
+		{
+			using TcpClient client = listener.AcceptTcpClient();
+			using NetworkStream stream = client.GetStream();
+			var reader = new StreamReader(stream, Encoding.ASCII);
+			LastRequest = reader.ReadLine();
+			while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+			byte[] body = File ?? Encoding.ASCII.GetBytes("not found");
+			string head = (File == null ? "HTTP/1.1 404 Not Found" : "HTTP/1.1 200 OK") + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n";
+			stream.Write(Encoding.ASCII.GetBytes(head));
+			stream.Write(body);
+		}
+	}
+}
