@@ -93,25 +93,41 @@ namespace Host
 		static GameObject Ball() =>
 			GameObject.FindGameObjectWithTag("RBall") ?? GameObject.FindGameObjectWithTag("GBall") ?? throw new ArgumentException("no live ball");
 
-		/// <summary>The live ball (red, else ghost) collides with the object of that tag: enter on both sides, then exit.</summary>
-		static void Hit(string tag)
+		// What the ball touches: the contact lasts until the ball hits or enters something else.
+		GameObject touching, touched;
+		Collision onTouching, onTouched;
+
+		void Leave()
+		{
+			if (touching != null && touched != null)
+			{
+				Engine.SendToAll(touching, "OnCollisionExit", onTouching);
+				Engine.SendToAll(touched, "OnCollisionExit", onTouched);
+			}
+			touching = null;
+		}
+
+		/// <summary>The live ball (red, else ghost) collides with the object of that tag: enter on both sides; the exit
+		/// follows when the ball next hits or enters something.</summary>
+		void Hit(string tag)
 		{
 			GameObject ball = Ball(), other = GameObject.FindGameObjectWithTag(tag) ?? throw new ArgumentException("no active object tagged " + tag);
+			Leave();
 			Vector3 normal = (ball.transform.position - other.transform.position).normalized;
 			if (normal == Vector3.zero) normal = Vector3.up;
 			var point = new ContactPoint { point = ball.transform.position, normal = normal };
 			var onBall = new Collision { gameObject = other, contacts = new[] { point } };
 			var onOther = new Collision { gameObject = ball, contacts = new[] { new ContactPoint { point = point.point, normal = -normal } } };
+			(touching, touched, onTouching, onTouched) = (ball, other, onBall, onOther);
 			Engine.SendToAll(ball, "OnCollisionEnter", onBall);
 			Engine.SendToAll(other, "OnCollisionEnter", onOther);
-			Engine.SendToAll(ball, "OnCollisionExit", onBall);
-			Engine.SendToAll(other, "OnCollisionExit", onOther);
 		}
 
 		/// <summary>The live red ball enters the trigger of that name or tag.</summary>
-		static void Enter(string nameOrTag)
+		void Enter(string nameOrTag)
 		{
 			GameObject ball = GameObject.FindGameObjectWithTag("RBall") ?? throw new ArgumentException("no live red ball");
+			Leave();
 			Engine.SendToAll(Object(nameOrTag), "OnTriggerEnter", ball.GetComponent<Collider>());
 		}
 

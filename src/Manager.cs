@@ -404,11 +404,13 @@ public class Manager : MonoBehaviour
     //#############################Achievements##############
     public void Incrementalachievement(string Iachievement, int steps)
     {
+        Social.ReportProgress(Iachievement, steps, (bool success) => { });
     }
 
 
     public void achievement(string achievement)
     {
+        Social.ReportProgress(achievement, 100.0, (bool success) => { });
     }
 
 
@@ -2833,8 +2835,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
     }
 
     /// <summary>
-    /// Clears GameDone before leaving. The static stays set otherwise and the manager object
-    /// persists.
+    /// Clears GameDone before leaving, since the static stays set otherwise.
     /// </summary>
     public void yes()
     {
@@ -3134,8 +3135,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
     }
 
     /// <summary>
-    /// Clears the static counters and lists before a scene change, since the manager and its
-    /// statics persist.
+    /// Clears the static counters and lists before a scene change, since the statics persist.
     /// </summary>
     public void resetlisttotal()
     {
@@ -3150,5 +3150,6 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
     public void ManagerDestroy() {
 
         Debug.Log("#########################################- Script was destroyed - ######################################################");
+        Destroy(gameObject);
     }
 }

@@ -636,9 +636,8 @@ public class RealBall : MonoBehaviour
         }
         else if (hitnow == "1")
         {
-            // The run zones award runs only when lasthit matches these exact strings. Tags are
-            // compared case-sensitively.
-            if (lasthit == "bat")
+            // The one-run zone scores only a ball that has just left the bat.
+            if (lasthit == "Bat")
             {
                 Manager.batsmanscore++;
                 Manager.Striker.runs = Manager.batsmanscore;
@@ -669,7 +668,7 @@ public class RealBall : MonoBehaviour
         {
             // The two-run zone is scored after the ball leaves the one-run zone, the bat, or the
             // two-run zone itself.
-            if (lasthit == "1" || lasthit == "bat" || lasthit == "2")
+            if (lasthit == "1" || lasthit == "Bat" || lasthit == "2")
             {
                 GetComponent<Rigidbody>().drag = 4;
                 GetComponent<Rigidbody>().mass = 6;

@@ -237,11 +237,13 @@ public partial class UI_Manager : MonoBehaviour
 	public void LeaderBoardButton()
 	{
 		SoundManager.PlaySFX("click");
+		Social.ShowLeaderboardUI();
 		halloffamepanel.SetActive(false);
 	}
 	public void ShowAchievementsButton()
 	{
 		SoundManager.PlaySFX("click");
+		Social.ShowAchievementsUI();
 		halloffamepanel.SetActive(false);
 	}
 
