@@ -196,7 +196,7 @@ namespace Host
 				{
 					Fielder f = Body(name, null, new Vector3(-25, 2, z), group, true).AddComponent<Fielder>();
 					f.runtobegiven = runs;
-					GameObject figure = Obj("Fielder", f.gameObject, "Fielderanim");
+					GameObject figure = Obj(name.Substring("Trigger_".Length) + "Fielder", f.gameObject, "Fielderanim");
 					figure.AddComponent<SkinnedMeshRenderer>();
 					figure.AddComponent<FielderDress>();
 					f.FD = figure.AddComponent<Animator>();

@@ -22,14 +22,14 @@ public class MenuTests
 	}
 
 	/// <summary>Quick play from the menu into the game, as the README's example.</summary>
-	internal static Play QuickPlay(int opponentPage = 3, int overs = 0, string mode = "Real", Action<Play> beforeGame = null)
+	internal static Play QuickPlay(int opponentPage = 3, int overs = 0, string mode = "Real", int difficulty = 0, params string[] menuTaps)
 	{
 		Play p = Menu();
 		p.Do("page TeamB " + opponentPage, "wait 0.2", "tap UI_Manager.Next_btn_action", "tap UI_Manager.overs_action " + overs,
-			"tap UI_Manager.Mode_action 0", "tap UI_Manager.Next_btn_action", "tap UI_Manager.watchvideo", "wait 3.1",
-			"tap ModeSelection." + mode, "tap ModeSelection.watchvideo", "wait 3.1");
-		beforeGame?.Invoke(p);
-		p.Do("wait 2.1");
+			"tap UI_Manager.Mode_action " + difficulty);
+		p.Do(menuTaps);
+		p.Do("tap UI_Manager.Next_btn_action", "tap UI_Manager.watchvideo", "wait 3.1",
+			"tap ModeSelection." + mode, "tap ModeSelection.watchvideo", "wait 5.2");
 		return p;
 	}
 
@@ -297,6 +297,10 @@ public class MenuTests
 		Assert.Equal("Credits: the cricket game team", p.Text("InfoPanels/CreditsPanel/Credits"));
 		p.Do("tap UI_Manager.panelsback");
 		Assert.Null(p.Text("InfoPanels/CreditsPanel/Credits"));
+		p.Do("tap UI_Manager.halloffame");
+		Assert.Contains("[social] leaderboards: not signed in", p.Do("tap UI_Manager.LeaderBoardButton"));
+		p.Do("tap UI_Manager.halloffame");
+		Assert.Contains("[social] achievements: not signed in", p.Do("tap UI_Manager.ShowAchievementsButton"));
 		p.Do("tap UI_Manager.Language_btn_action");
 		Assert.Contains("[sfx] click", p.Do("tap UI_Manager.Lpanelback"));
 		Assert.Contains("[quit]", p.Do("tap UI_Manager.gamequityes"));

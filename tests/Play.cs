@@ -55,6 +55,10 @@ public sealed class Play : IDisposable
 
 	public object Static(string type, string field) => (object)Type(type).GetField(field)?.GetValue(null) ?? Type(type).GetProperty(field).GetValue(null);
 
+	/// <summary>The component of the named type on a game object of the running game.</summary>
+	public dynamic Component(object gameObject, string type) =>
+		gameObject.GetType().GetMethod("GetComponent").MakeGenericMethod(Type(type)).Invoke(gameObject, null);
+
 	public object Enum(string type, string value) => System.Enum.Parse(Type(type), value);
 
 	/// <summary>Runs the commands and returns what the game printed meanwhile.</summary>
@@ -67,9 +71,31 @@ public sealed class Play : IDisposable
 
 	public string Output => output.ToString();
 
+	/// <summary>Runs frames until the game prints the marker (at most the given game seconds) and returns what it printed.</summary>
+	public string Until(string marker, double seconds = 20) => Until(seconds, marker);
+
+	/// <summary>Runs frames until the game prints any of the markers.</summary>
+	public string Until(double seconds, params string[] markers)
+	{
+		int start = output.Length;
+		string marker = string.Join(" or ", markers);
+		for (int i = 0; i < seconds / 0.02; i++)
+		{
+			execute.Invoke(session, new object[] { "wait 0.02" });
+			string since = output.ToString(start, output.Length - start);
+			if (markers.Any(since.Contains)) return since;
+		}
+		string all = output.ToString(), tail = all.Substring(Math.Max(0, all.Length - 3000));
+		throw new Xunit.Sdk.XunitException("the game never printed " + marker + " in " + seconds + " s; it printed:\n" + tail.Replace("> wait 0.02\n", ""));
+	}
+
 	/// <summary>The text an object shows, by its path as show prints it (e.g. HUD/Target), or null.</summary>
 	public string Text(string path) => Do("show").Split('\n').Where(l => l.StartsWith("[text] " + path + ": "))
 		.Select(l => l.Substring(("[text] " + path + ": ").Length).TrimEnd('\r')).FirstOrDefault();
+
+	/// <summary>Every text shown at that path, in scene order (e.g. the scoreboard's cells).</summary>
+	public string[] Texts(string path) => Do("show").Split('\n').Where(l => l.StartsWith("[text] " + path + ": "))
+		.Select(l => l.Substring(("[text] " + path + ": ").Length).TrimEnd('\r')).ToArray();
 
 	public string Pref(string key) => Do("prefs").Split('\n').Where(l => l.StartsWith("[pref] " + key + " = "))
 		.Select(l => l.Substring(("[pref] " + key + " = ").Length).TrimEnd('\r')).FirstOrDefault();
