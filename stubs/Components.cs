@@ -85,7 +85,7 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		PhysicMaterial own;
-		public bool enabled = true, isTrigger;
+		public bool isTrigger;
 		/// <summary>Each collider has its own material, so changing it changes no other collider.</summary>
 		public PhysicMaterial material { get => own ??= new PhysicMaterial(); set => own = value; }
 		internal void OwnMaterial() => own = own == null ? null : new PhysicMaterial { bounciness = own.bounciness, dynamicFriction = own.dynamicFriction, staticFriction = own.staticFriction };

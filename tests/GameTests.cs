@@ -344,12 +344,7 @@ public class GameTests
 	public void TenWicketsLoseByTheRunsShort()
 	{
 		using Play p = Game();
-		for (int wicket = 0; wicket < 10; wicket++)
-		{
-			Bowl(p);
-			p.Do("hit Wickets", "tap Manager.skipit");
-		}
-		p.Do("wait 0.2");
+		LoseByTenWickets(p);
 		Assert.Equal("You Loose By " + Chase(p) + "Runs", p.Text("Panel/PanelLabel2"));
 		Assert.Contains("[anim] Result: Loose", p.Output);
 		Assert.Equal("- 10", p.Text("HUD/Wickets"));
