@@ -219,8 +219,8 @@ public class GameTests
 	public void HindiCommentaryAndHud()
 	{
 		using Play p = MenuTests.Menu("1");
-		p.Do("page TeamB 3", "wait 0.2", "tap UI_Manager.Next_btn_action", "tap UI_Manager.overs_action 0", "tap UI_Manager.Next_btn_action",
-			"tap UI_Manager.watchvideo", "wait 3.1", "tap ModeSelection.Real", "tap ModeSelection.watchvideo", "wait 5.2");
+		p.Do("page TeamB 3", "wait 0.2", "tap UI_Manager.Next_btn_action", "tap UI_Manager.overs_action 0", "tap UI_Manager.Next_btn_action");
+		MenuTests.IntoTheGame(p);
 		Assert.StartsWith("ÜÿØ - ", p.Text("HUD/Target"));
 		Assert.Equal("*अर्जुन राव(0)", p.Text("HUD/Striker"));
 		Bowl(p);
@@ -364,8 +364,8 @@ public class GameTests
 	public void ContinueTakesAKnockoutThroughItsThreeMatchesThenBackToTheMenu()
 	{
 		using var p = new Play("Intro");
-		p.Do("wait 2.1", "tap UI_Manager.Challenge", "tap UI_Manager.Knockout", "page TeamA1 1", "wait 0.3", "tap UI_Manager.KOPlay",
-			"tap UI_Manager.watchvideo", "wait 3.1", "tap ModeSelection.Real", "tap ModeSelection.watchvideo", "wait 5.2");
+		p.Do("wait 2.1", "tap UI_Manager.Challenge", "tap UI_Manager.Knockout", "page TeamA1 1", "wait 0.3", "tap UI_Manager.KOPlay");
+		MenuTests.IntoTheGame(p);
 		string[] opponents = { p.Pref("BowlingTN"), p.Pref("BowlingKOTN"), p.Pref("BowlingKOfinalTN") };
 		for (int match = 0; match < 3; match++)
 		{
@@ -412,7 +412,8 @@ public class GameTests
 	public void ThePracticePausePanelStopsBowlingUntilContinue()
 	{
 		using var p = new Play("Intro");
-		p.Do("wait 2.1", "tap UI_Manager.info_btn_action", "tap UI_Manager.watchvideo", "wait 3.1", "tap ModeSelection.Real", "tap ModeSelection.watchvideo", "wait 5.2");
+		p.Do("wait 2.1", "tap UI_Manager.info_btn_action");
+		MenuTests.IntoTheGame(p);
 		p.Do("tap Manager.ppause_btn");
 		Assert.NotNull(Find(p, "PracticePause"));
 		Assert.DoesNotContain("[anim] Umpire: UWait2", p.Do("wait 12"));

@@ -28,8 +28,14 @@ public class MenuTests
 		p.Do("page TeamB " + opponentPage, "wait 0.2", "tap UI_Manager.Next_btn_action", "tap UI_Manager.overs_action " + overs,
 			"tap UI_Manager.Mode_action " + difficulty);
 		p.Do(menuTaps);
-		p.Do("tap UI_Manager.Next_btn_action", "tap UI_Manager.watchvideo", "wait 3.1",
-			"tap ModeSelection." + mode, "tap ModeSelection.watchvideo", "wait 5.2");
+		p.Do("tap UI_Manager.Next_btn_action");
+		return IntoTheGame(p, mode);
+	}
+
+	/// <summary>From the menu's video panel (no ad ready) through mode selection and loading into the game.</summary>
+	internal static Play IntoTheGame(Play p, string mode = "Real")
+	{
+		p.Do("tap UI_Manager.watchvideo", "wait 3.1", "tap ModeSelection." + mode, "tap ModeSelection.watchvideo", "wait 5.2");
 		return p;
 	}
 
@@ -219,7 +225,7 @@ public class MenuTests
 		p.Do("wait 2.1", "tap UI_Manager.info_btn_action");
 		Assert.Equal("practice", p.Pref("gametype"));
 		Assert.Equal("100", p.Pref("TotalOvers"));
-		p.Do("tap UI_Manager.watchvideo", "wait 3.1", "tap ModeSelection.Real", "tap ModeSelection.watchvideo", "wait 5.2");
+		IntoTheGame(p);
 		Assert.InRange(int.Parse(p.Text("HUD/Target").Substring("Target:".Length)), 4001, 5000);
 		Assert.Contains("[music] game theme (loop)", p.Output);
 		Assert.DoesNotContain("[exception]", p.Output);
