@@ -179,18 +179,18 @@ if (RealBall.hitdone) {
 		PlayerPrefs.SetString ("ballthrown", "false");
 		GameObject.FindGameObjectWithTag ("Batsman").GetComponent<Animator> ().Play ("pauseidle", 0);
 
-		if (Manager.batsmanscore>=50  && !Manager.CurrentBatsMan.fiftydone) {
+		if (Manager.batsmanscore>=50  && !Manager.Striker.fiftydone) {
 
-			Manager.CurrentBatsMan.fiftydone = true;
+			Manager.Striker.fiftydone = true;
 			GameObject.FindGameObjectWithTag ("Batsman").GetComponent<Animator> ().Play ("fifty", 0);
 			SoundManager.PlaySFX("HalfCentury E");
 			Manager.steps1+=100;
 			Manager.Instance.Incrementalachievement ("YOUR_FIFTY_ACHIEVEMENT_ID", Manager.steps1);
 		}
 
-		if (Manager.batsmanscore>=100  && !Manager.CurrentBatsMan.HundredDone) {
+		if (Manager.batsmanscore>=100  && !Manager.Striker.HundredDone) {
 			
-			Manager.CurrentBatsMan.HundredDone = true;
+			Manager.Striker.HundredDone = true;
 			GameObject.FindGameObjectWithTag ("Batsman").GetComponent<Animator> ().Play ("fifty", 0);
 			Manager.steps2 += 100;
 			Manager.Instance.Incrementalachievement ("YOUR_HUNDRED_ACHIEVEMENT_ID", Manager.steps2);

@@ -44,11 +44,10 @@ public class Manager : MonoBehaviour
         public string status="-";
         public int attemptballs;
         /// <summary>
-        /// These flags are static, so all batsmen share one value for the whole process, not one
-        /// value per player.
+        /// Each batsman's own milestone flags, so a fifty or hundred fires once per player.
         /// </summary>
-        public static bool HundredDone = false;
-        public static bool fiftydone = false;
+        public bool HundredDone = false;
+        public bool fiftydone = false;
 
     }
 
@@ -1223,7 +1222,11 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
 
     public void gamequityes()
     {
+        GameDone = false;
+        ManagerDestroy();
+        resetlisttotal();
         SceneManager.LoadScene("Intro");
+        Time.timeScale = 1.0f;
 
 
     }

@@ -613,7 +613,7 @@ public class RealBall : MonoBehaviour
                     }
                     else if (PlayerPrefs.GetInt("LanguageId") == 1)
                     {
-                        SoundManager.PlaySFX("1E");
+                        SoundManager.PlaySFX("1H");
                     }
                 }
                 else
@@ -660,7 +660,7 @@ public class RealBall : MonoBehaviour
                 }
                 else if (PlayerPrefs.GetInt("LanguageId") == 1)
                 {
-                    SoundManager.PlaySFX("1E");
+                    SoundManager.PlaySFX("1H");
                 }
             }
         }
@@ -691,7 +691,7 @@ public class RealBall : MonoBehaviour
                 }
                 else if (PlayerPrefs.GetInt("LanguageId") == 1)
                 {
-                    SoundManager.PlaySFX("2E");
+                    SoundManager.PlaySFX("2H");
                 }
             }
         }
@@ -728,17 +728,17 @@ public class RealBall : MonoBehaviour
         GameObject.FindGameObjectWithTag("Batsman").GetComponent<Animator>().Play("pauseidle", 0);
         // The fiftydone and HundredDone flags make each milestone fire once per batsman, however
         // many later deliveries pass 50 or 100.
-        if (Manager.batsmanscore >= 50 && Manager.CurrentBatsMan.fiftydone == false)
+        if (Manager.batsmanscore >= 50 && Manager.Striker.fiftydone == false)
         {
-            Manager.CurrentBatsMan.fiftydone = true;
+            Manager.Striker.fiftydone = true;
             GameObject.FindGameObjectWithTag("Batsman").GetComponent<Animator>().Play("fifty", 0);
             SoundManager.PlaySFX("HalfCentury E");
             Manager.steps1 += 100;
             Manager.Instance.Incrementalachievement("YOUR_ACHIEVEMENT_ID_HALF_CENTURY", Manager.steps1);
         }
-        if (Manager.batsmanscore >= 100 && Manager.CurrentBatsMan.HundredDone == false)
+        if (Manager.batsmanscore >= 100 && Manager.Striker.HundredDone == false)
         {
-            Manager.CurrentBatsMan.HundredDone = true;
+            Manager.Striker.HundredDone = true;
             GameObject.FindGameObjectWithTag("Batsman").GetComponent<Animator>().Play("fifty", 0);
             Manager.steps2 += 100;
             Manager.Instance.Incrementalachievement("YOUR_ACHIEVEMENT_ID_CENTURY", Manager.steps2);

@@ -11,6 +11,7 @@ public partial class UI_Manager : MonoBehaviour
 		// The menu opens on plain team selection; each challenge button sets its own type.
 		PlayerPrefs.SetString("ChallengeType", "Non");
 		Language(PlayerPrefs.GetInt("LanguageId"));
+		overs_action(PlayerPrefs.GetInt("TotalOverscount"));
 		UIPop();
 	}
 

@@ -22,8 +22,8 @@ public class wickets : MonoBehaviour
 	static wickets maininstance;
 
 	/// <summary>
-	/// Looked up lazily like Manager.Instance. Stumps taken down stay inactive, so an inactive one is
-	/// replaced by the live stumps once checkwic has built them.
+	/// The stumps that started last, so stumps taken down still answer until fresh ones stand; an
+	/// inactive one is replaced by the live stumps once checkwic has built them.
 	/// </summary>
 	public static wickets Instance {
 		get {
@@ -41,6 +41,7 @@ public class wickets : MonoBehaviour
 	{
 		// Fresh stumps stand, so the next ball may be bowled.
 		wicdwn = false;
+		maininstance = this;
 	}
 
 	void OnCollisionEnter (Collision other)
@@ -95,13 +96,13 @@ public class wickets : MonoBehaviour
 		Manager.sName = outBatsman.player_name;
 		Manager.playerPosition--;
 		Manager.wicketsOutNumber--;
+		Manager.wicketsleft = 10 - Manager.wicketsOutNumber;
 		outBowler.wictaken--;
 		Manager.lastballis = "nowic";
-		// Stumps not yet taken down stay up; stumps already down are rebuilt by checkwic.
-		if (gameObject.activeInHierarchy) {
-			CancelInvoke ("takedown");
-			wicdwn = false;
-		}
+		// The stumps stand again, whether or not they were already taken down.
+		gameObject.SetActive (true);
+		CancelInvoke ("takedown");
+		wicdwn = false;
 		Manager.Instance.reverse ();
 		Manager.Instance.panelupdates ();
 	}

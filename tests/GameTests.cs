@@ -203,14 +203,17 @@ public class GameTests
 	public void AFiftyAndAHundredAreMarkedOnce()
 	{
 		using Play p = Game("Real", 2, 2);
-		for (int ball = 1; ball <= 20; ball++)
+		for (int ball = 1; ball <= 32; ball++)
 		{
 			Bowl(p);
-			// a single off the last ball of the over keeps the same batsman on strike after the change of ends
-			p.Do("hit Bat", ball % 6 == 0 ? "hit 1" : "hit 6", "wait 0.3");
+			// a single off the last ball of the over keeps the same batsman on strike after the change of ends;
+			// the single off ball 21 gives Rohan Ali the strike
+			p.Do("hit Bat", ball % 6 == 0 || ball == 21 ? "hit 1" : "hit 6", "wait 0.3");
+			if (ball == 20)
+				Assert.Equal("*Arjun Rao(105)", p.Text("HUD/Striker"));
 		}
-		Assert.Equal("*Arjun Rao(105)", p.Text("HUD/Striker"));
-		Assert.Single(p.Output.Split('\n'), l => l.StartsWith("[sfx] HalfCentury E"));
+		Assert.Equal("*Rohan Ali(56)", p.Text("HUD/Striker"));
+		Assert.Equal(2, p.Output.Split('\n').Count(l => l.StartsWith("[sfx] HalfCentury E")));
 		Assert.Single(p.Output.Split('\n'), l => l.StartsWith("[social] progress 100 on YOUR_ACHIEVEMENT_ID_HALF_CENTURY"));
 		Assert.Single(p.Output.Split('\n'), l => l.StartsWith("[social] progress 100 on YOUR_ACHIEVEMENT_ID_CENTURY"));
 	}
@@ -227,6 +230,10 @@ public class GameTests
 		Assert.Contains("[sfx] first6H", p.Do("hit Bat", "hit 6"));
 		Bowl(p);
 		Assert.Contains("[sfx] 2H", p.Do("key Keypad4", "hit Bat", "enter Trigger_Right"));
+		Bowl(p);
+		Assert.Contains("[sfx] 2H", p.Do("hit Bat", "hit 2", "wait 0.3"));
+		Bowl(p);
+		Assert.Contains("[sfx] 1H", p.Do("hit Bat", "hit 1", "wait 0.3"));
 	}
 
 	// ---------- job 14: dismissals ----------
@@ -246,6 +253,8 @@ public class GameTests
 		Assert.Equal("*Imran Moyo(0)", p.Text("HUD/Striker"));
 		Assert.Equal("W", p.Text("HUD/OverRow").Trim());
 
+		// the stumps are down by now, and stand again on the not-out
+		p.Do("wait 1.5");
 		p.Call("UnityEngine.Advertisements.Advertisement", "MakeReadyForTest", p.Enum("UnityEngine.Advertisements.ShowResult", "Finished"));
 		shown = p.Do("tap Manager.ShowAd2");
 		Assert.Contains("[anim] OutPanel: playerlostviewR", shown);
@@ -255,8 +264,10 @@ public class GameTests
 		Assert.Equal(new[] { "*Batting*", "Batting", "-" }, p.Texts("Panel/Scoreboard/bstatus/Cell").Take(3));
 		Assert.Equal("0", p.Texts("Panel/Scoreboard/bwwic/Cell")[0]);
 
+		Assert.NotNull(Tagged(p, "Wickets"));
+
 		Bowl(p);
-		p.Do("hit Wickets", "tap Manager.skipit");
+		p.Do("hit Wickets", "wait 1.5", "tap Manager.skipit");
 		Assert.Equal("- 1", p.Text("HUD/Wickets"));
 		Assert.Equal("*Imran Moyo(0)", p.Text("HUD/Striker"));
 		Assert.Equal(new[] { "Out", "Batting", "*Batting*" }, p.Texts("Panel/Scoreboard/bstatus/Cell").Take(3));
@@ -298,6 +309,11 @@ public class GameTests
 	public void PassingTheChaseWinsAndContinueReplaysWithAFreshManager()
 	{
 		using Play p = Game();
+		// a bowled ball turned not out after fresh stumps stand loses no wicket
+		Bowl(p);
+		p.Do("hit Wickets", "wait 4");
+		p.Call("UnityEngine.Advertisements.Advertisement", "MakeReadyForTest", p.Enum("UnityEngine.Advertisements.ShowResult", "Finished"));
+		p.Do("tap Manager.ShowAd2");
 		int sixes = Chase(p) / 6 + 1;
 		for (int six = 0; six < sixes; six++)
 		{
@@ -394,6 +410,20 @@ public class GameTests
 	}
 
 	// ---------- job 16: pause and in-game panels ----------
+
+	[Fact]
+	public void EscapeAsksThenLeavesTheInningsForIntroAndTheNextInningsIsPlayed()
+	{
+		using Play p = Game();
+		p.Do("key Escape");
+		Assert.Equal("Quit the innings?", p.Text("QuitDialog/QuitQuestion"));
+		Assert.Contains("[scene] Intro", p.Do("tap Manager.gamequityes"));
+		p.Do("wait 2.1", "tap UI_Manager.QPlay", "page TeamB 3", "wait 0.2", "tap UI_Manager.Next_btn_action", "tap UI_Manager.Next_btn_action");
+		MenuTests.IntoTheGame(p);
+		Bowl(p);
+		Assert.Equal("0.1", p.Text("HUD/Overs"));
+		Assert.DoesNotContain("[exception]", p.Output);
+	}
 
 	[Fact]
 	public void PauseShowsTheChaseAndStopsBowlingUntilContinue()

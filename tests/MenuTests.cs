@@ -195,6 +195,8 @@ public class MenuTests
 	public void OversDifficultyAndDayNightAreStored()
 	{
 		using Play p = Menu();
+		// a new player who chooses no overs gets the first option
+		Assert.Equal("5", p.Pref("TotalOvers"));
 		p.Do("tap UI_Manager.overs_action 2", "tap UI_Manager.Mode_action 2", "tap UI_Manager.DayNight");
 		Assert.Equal("20", p.Pref("TotalOvers"));
 		Assert.Equal("2", p.Pref("TotalOverscount"));
