@@ -1,5 +1,7 @@
 // Scene 5, the game: the manager and its HUD, the players, the pitch and stumps, fielders, cameras, ground
 // colliders and the prefabs the scripts load by name. Placeholder art only.
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -213,13 +215,16 @@ namespace Host
 			m.camroll = new[] { maincam, Obj("SideCamera"), Obj("TopCamera") };
 			m.camroll[1].AddComponent<Camera>();
 			m.camroll[2].AddComponent<Camera>();
+			var views = new List<cameraview>();
 			foreach (var (name, z) in new[] { ("CameraTriggerLeft", 25f), ("CameraTriggerRight", -25f) })
 			{
 				cameraview view = Body(name, "camtrigs", new Vector3(-15, 2, z), null, true).AddComponent<cameraview>();
 				view.cm = Obj(name + "Camera", view.gameObject).AddComponent<Camera>();
 				view.cm.enabled = false;
-				view.cams = new[] { maincam.GetComponent<Camera>() };
+				views.Add(view);
 			}
+			// a trigger turns the other trigger cameras off; the main camera stays on beneath them
+			foreach (cameraview view in views) view.cams = views.Where(v => v != view).Select(v => v.cm).ToArray();
 			m.trig = Body("BallGate", null, new Vector3(15, 2, 2), null, true).GetComponent<BoxCollider>();
 			Fill(m);
 			Fill(bat);

@@ -42,7 +42,7 @@ namespace UnityEngine
 		public Color backgroundColor;
 	}
 
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { MiddleLeft, MiddleCenter, MiddleRight }
 
 	public struct AnimatorStateInfo
 	{
@@ -56,7 +56,6 @@ namespace UnityEngine
 	{
 		string state;
 		Dictionary<string, bool> bools = new Dictionary<string, bool>();
-		Dictionary<string, float> floats = new Dictionary<string, float>();
 
 		public void Play(string stateName) => Play(stateName, -1);
 		public void Play(string stateName, int layer)
@@ -69,11 +68,9 @@ namespace UnityEngine
 		public AnimatorStateInfo GetNextAnimatorStateInfo(int layer) => new AnimatorStateInfo(null);
 		public void SetBool(string name, bool value) => bools[name] = value;
 		public bool GetBool(string name) => bools.TryGetValue(name, out bool v) && v;
-		public void SetFloat(string name, float value) => floats[name] = value;
 		internal void Reset()
 		{
 			bools = new Dictionary<string, bool>(bools);
-			floats = new Dictionary<string, float>(floats);
 		}
 	}
 
@@ -97,7 +94,8 @@ namespace UnityEngine
 	/// <summary>No physics step runs: AddForce changes the velocity as one 0.02 s step of that force would.</summary>
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
+		public Vector3 velocity;
+		internal Vector3 angularVelocity;
 		public float drag, mass = 1f;
 		public bool isKinematic, useGravity = true;
 		public void AddForce(Vector3 force) => velocity += force / mass * Engine.FrameTime;
@@ -113,7 +111,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public ContactPoint[] contacts;
-		public Transform transform => gameObject.transform;
 	}
 }
 

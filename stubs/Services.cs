@@ -8,6 +8,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Text.Json;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -69,9 +70,9 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, Escape, LeftArrow, RightArrow, UpArrow, DownArrow, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9 }
+	public enum KeyCode { Escape, LeftArrow, RightArrow, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad8 }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended, Canceled }
 
 	public struct Touch
 	{
@@ -157,6 +158,7 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient();
 		readonly Task<byte[]> download;
+		long received, length;
 		public string error;
 
 		public WWW(string url)
@@ -165,9 +167,15 @@ namespace UnityEngine
 			{
 				try
 				{
-					using HttpResponseMessage response = await client.GetAsync(url);
+					using HttpResponseMessage response = await client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead);
 					if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
-					return await response.Content.ReadAsByteArrayAsync();
+					Interlocked.Exchange(ref length, response.Content.Headers.ContentLength ?? 0);
+					using Stream body = await response.Content.ReadAsStreamAsync();
+					var kept = new MemoryStream();
+					byte[] buffer = new byte[81920];
+					for (int read; (read = await body.ReadAsync(buffer)) > 0; Interlocked.Add(ref received, read))
+						kept.Write(buffer, 0, read);
+					return kept.ToArray();
 				}
 				catch (Exception e)
 				{
@@ -177,7 +185,8 @@ namespace UnityEngine
 			});
 		}
 		public bool isDone => download.IsCompleted;
-		public float progress => isDone ? 1f : 0f;
+		/// <summary>Bytes received so far over the response's length (0 while no length is known), 1 once done.</summary>
+		public float progress => isDone ? 1f : Interlocked.Read(ref length) > 0 ? (float)Interlocked.Read(ref received) / Interlocked.Read(ref length) : 0f;
 		public byte[] bytes => download.Result;
 	}
 
@@ -216,7 +225,7 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-	public enum LoadSceneMode { Single, Additive }
+	public enum LoadSceneMode { Single }
 
 	public struct Scene
 	{

@@ -267,15 +267,17 @@ public class GameTests
 		Assert.NotNull(Tagged(p, "Wickets"));
 
 		Bowl(p);
-		p.Do("hit Wickets", "wait 1.5", "tap Manager.skipit");
-		Assert.Equal("- 1", p.Text("HUD/Wickets"));
-		Assert.Equal("*Imran Moyo(0)", p.Text("HUD/Striker"));
-		Assert.Equal(new[] { "Out", "Batting", "*Batting*" }, p.Texts("Panel/Scoreboard/bstatus/Cell").Take(3));
-		Assert.Equal("1", p.Texts("Panel/Scoreboard/bwwic/Cell")[0]);
+		p.Do("hit Wickets", "wait 1.5");
+		Assert.Contains("[anim] OutPanel: playerlostviewR", p.Do("tap Manager.skipit"));
 		p.Do("wait 4");
 		Assert.NotNull(Tagged(p, "Wickets"));
 		Bowl(p);
 		Assert.Equal("0.3", p.Text("HUD/Overs"));
+		// the dismissal stands
+		Assert.Equal("- 1", p.Text("HUD/Wickets"));
+		Assert.Equal("*Imran Moyo(0)", p.Text("HUD/Striker"));
+		Assert.Equal(new[] { "Out", "Batting", "*Batting*" }, p.Texts("Panel/Scoreboard/bstatus/Cell").Take(3));
+		Assert.Equal("1", p.Texts("Panel/Scoreboard/bwwic/Cell")[0]);
 		Assert.DoesNotContain("[exception]", p.Output);
 	}
 
@@ -520,6 +522,7 @@ public class GameTests
 		Assert.Contains("[anim] Runner: RJ", p.Do("enter Runner"));
 		p.Do("wait 2");
 		Assert.False((bool)view.cm.enabled);
+		Assert.True((bool)p.Component(Tagged(p, "maincam"), "UnityEngine.Camera").enabled);
 		float moved = (float)Tagged(p, "MBall").transform.localPosition.x;
 		p.Do("hit 6");
 		Assert.InRange((float)Tagged(p, "MBall").transform.localPosition.x, meter, meter + 8);

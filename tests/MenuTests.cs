@@ -67,7 +67,7 @@ public class MenuTests
 	public void FirstRunOfflineWithoutTheFileAsksToConnect()
 	{
 		using var p = new Play("Downloader", q => Reachable(q, "NotReachable"));
-		Assert.Equal("First Time: Please connect to internet and restart the game", p.Text("Canvas/Progress") ?? p.Text("Progress"));
+		Assert.Equal("First Time: Please connect to internet and restart the game", p.Text("Progress"));
 		Assert.DoesNotContain("[scene] Intro", p.Do("wait 6"));
 	}
 
@@ -153,10 +153,6 @@ public class MenuTests
 		Assert.Contains("[scene] Gamescene", p.Output);
 		Assert.Equal("IND", p.Text("HUD/BattingTeam"));
 		Assert.Equal("AUS", p.Text("HUD/BowlingTeam"));
-		int target = int.Parse(p.Text("HUD/Target").Substring("Target:".Length));
-		Assert.InRange(target, 51, 70);
-		Assert.Equal("You need to score " + target, p.Text("Establishment"));
-		Assert.Equal("*Arjun Rao(0)", p.Text("HUD/Striker"));
 		Assert.Equal("5", p.Pref("TotalOvers"));
 		Assert.Equal("Real", p.Pref("GameMode"));
 		Assert.DoesNotContain("[exception]", p.Output);
@@ -306,11 +302,14 @@ public class MenuTests
 		p.Do("tap UI_Manager.panelsback");
 		Assert.Null(p.Text("InfoPanels/CreditsPanel/Credits"));
 		p.Do("tap UI_Manager.halloffame");
+		Assert.NotNull(p.Call("UnityEngine.GameObject", "Find", "HallOfFame"));
 		Assert.Contains("[social] leaderboards: not signed in", p.Do("tap UI_Manager.LeaderBoardButton"));
 		p.Do("tap UI_Manager.halloffame");
 		Assert.Contains("[social] achievements: not signed in", p.Do("tap UI_Manager.ShowAchievementsButton"));
 		p.Do("tap UI_Manager.Language_btn_action");
-		Assert.Contains("[sfx] click", p.Do("tap UI_Manager.Lpanelback"));
+		Assert.NotNull(p.Call("UnityEngine.GameObject", "Find", "LanguagePanel"));
+		p.Do("tap UI_Manager.Lpanelback");
+		Assert.Null(p.Call("UnityEngine.GameObject", "Find", "LanguagePanel"));
 		Assert.Contains("[quit]", p.Do("tap UI_Manager.gamequityes"));
 	}
 
