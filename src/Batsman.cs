@@ -488,6 +488,7 @@ public class Batsman : MonoBehaviour {
                                             {
                                             }
                                         }
+                                        Invoke("swipefalse", 0.5f);
                                     }
                                     else
                                     {

@@ -66,7 +66,7 @@ public class FastDownloader : MonoBehaviour
 
             newFileName = "main." + packageInfo.Get<int>("versionCode").ToString() + "." + Application.bundleIdentifier.ToString() + ".obb";
             path = EnvironmentClass.CallStatic<AndroidJavaObject>("getExternalStorageDirectory").Call<string>("getPath") + "/Android/obb/" + Application.bundleIdentifier.ToString();
-            downloadUrl = "http://downloads.example/cricket/obbs/rcwc_v" + packageInfo.Get<int>("versionCode").ToString() + ".main.obb";
+            downloadUrl = "https://downloads.example/cricket/obbs/rcwc_v" + packageInfo.Get<int>("versionCode").ToString() + ".main.obb";
         }
 
 
@@ -158,6 +158,7 @@ public class FastDownloader : MonoBehaviour
                         finished = true;
                         playbtnactn();
                     }
+                    assetpack.Dispose();
                 }
             }
             else
@@ -193,6 +194,7 @@ public class FastDownloader : MonoBehaviour
                     finished = true;
                     playbtnactn();
                 }
+                assetpack.Dispose();
             }
         }
     }

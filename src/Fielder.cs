@@ -91,6 +91,8 @@ if (RealBall.hitdone) {
 								Scorefx.GetComponent<Animator> ().Play ("sfx1", 0);
 							}
 							balldeath (runtobegiven);
+						} else {
+							balldeath (runtobegiven);
 						}
 
 						} else if (runtobegiven == 0) {
@@ -120,6 +122,8 @@ if (RealBall.hitdone) {
 							if (Manager.totalscore < PlayerPrefs.GetInt ("ChasingScore")) {
 								Scorefx.GetComponent<Animator> ().Play ("sfx1", 0);
 							}
+							balldeath (runtobegiven);
+						} else {
 							balldeath (runtobegiven);
 						}
 

@@ -1609,7 +1609,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
         {
 
             int rndNo;
-            rndNo = Mathf.RoundToInt(UnityEngine.Random.Range(1, 2));
+            rndNo = Mathf.RoundToInt(UnityEngine.Random.Range(1, 3));
 
             SoundManager.PlaySFX("spcl" + rndNo.ToString());
         }
@@ -2109,7 +2109,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
                 else
                 if (PlayerPrefs.GetString("GameMode") == "Super")
                 {
-                    RForce = forcevalues[UnityEngine.Random.Range(0, 3)];
+                    RForce = forcevalues[UnityEngine.Random.Range(0, 4)];
                 }
 
 
@@ -2935,7 +2935,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
             }
             if (PlayerPrefs.GetInt("LanguageId") == 0)
             {
-                SoundManager.PlaySFX("WonE (" + Mathf.RoundToInt(UnityEngine.Random.Range(0, 1)) + ")");
+                SoundManager.PlaySFX("WonE (" + Mathf.RoundToInt(UnityEngine.Random.Range(0, 2)) + ")");
                 // wicketsleft is the value from the last wicket reset, for example 7 after three
                 // dismissals.
                 panelLabel2.text = "You Won By " + wicketsleft + " Wickets and Scored " + totalscore2 + "Runs";

@@ -127,6 +127,8 @@ public class ModeSelection : MonoBehaviour {
 	public void waitfortimetoload()
 	{
 		if (HZIncentivizedAd.IsAvailable ()) {
+			adloading.enabled = false;
+			watchvideobtn.SetActive (true);
 			HZIncentivizedAd.Show ();
 			HZIncentivizedAd.SetDisplayListener (listener);
 		} else {

@@ -590,7 +590,7 @@ public class RealBall : MonoBehaviour
             {
                 GameObject.FindGameObjectWithTag("Pitch").GetComponent<MeshCollider>().material.staticFriction = 1f;
                 GameObject.FindGameObjectWithTag("Pitch").GetComponent<MeshCollider>().material.bounciness = 0.01f;
-                int outBatCng = UnityEngine.Random.Range(0, 1);
+                int outBatCng = UnityEngine.Random.Range(0, 2);
                 if(outBatCng == 1)
                 {
                     Manager.batsmanscore++;

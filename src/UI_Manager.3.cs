@@ -26,6 +26,7 @@ public partial class UI_Manager : MonoBehaviour {
 		// Slots 7 to 10 hold the teams that advance from those pairs.
 		if (PlayerPrefs.GetString ("ChallengeType") == "Knockout"){
 			PlayerPrefs.SetString ("gametype", "Qplay");
+			PlayerPrefs.SetInt ("KOmatchno", 0);
 			Otherteams.RemoveRange (0, Otherteams.Count);
 			ko1f.RemoveRange (0, ko1f.Count);
 			kos2af.RemoveRange (0, kos2af.Count);
@@ -54,7 +55,7 @@ public partial class UI_Manager : MonoBehaviour {
 						// Draws happen only while at least two flags remain. leftflags is rebuilt
 						// after every removal, because j indexes into it.
 						if (leftflags.Length != 0 && leftflags.Length != 1) {
-							j = Mathf.RoundToInt (rnd.Next (0, leftflags.Length - 1));
+							j = Mathf.RoundToInt (rnd.Next (0, leftflags.Length));
 							teamsinKO [num].sprite = leftflags [j];
 							// Slot 0 is the first opponent. Slots 1-2, 3-4 and 5-6 each feed a
 							// two-entry list that one team is later picked from.
@@ -74,10 +75,10 @@ public partial class UI_Manager : MonoBehaviour {
 				}
             }
 			// These indices select from two-entry lists, so they must be 0 or 1.
-			int ko0 = Mathf.RoundToInt (rnd.Next (1, 2));
-			int ko2 = Mathf.RoundToInt (rnd.Next (1, 2));
-			int akos2 = Mathf.RoundToInt (rnd.Next (1, 2));
-			int bkos2 = Mathf.RoundToInt (rnd.Next (1, 2));
+			int ko0 = Mathf.RoundToInt (rnd.Next (0, 2));
+			int ko2 = Mathf.RoundToInt (rnd.Next (0, 2));
+			int akos2 = Mathf.RoundToInt (rnd.Next (0, 2));
+			int bkos2 = Mathf.RoundToInt (rnd.Next (0, 2));
 			teamsinKO [9].sprite = ko1f.ToArray () [ko0];
 			teamsinKO [7].sprite = kos2af.ToArray () [akos2];
 			teamsinKO [8].sprite = kos2bf.ToArray () [bkos2];
@@ -86,7 +87,7 @@ public partial class UI_Manager : MonoBehaviour {
 			ko2f.Add (teamsinKO [8].sprite);
 			ko2f.Add (teamsinKO [7].sprite);
 			teamsinKO [10].sprite = ko2f.ToArray () [ko2];
-			// Flag sprite names must be single digits, or the key keeps its previous value. The
+			// Flag sprite names must be "0" to "10", or the key keeps its previous value. The
 			// stored number is later used minus one as a team index.
 			stringtoint (teamsinKO [0].sprite.name, "tKO0");
 			stringtoint (ko1f.ToArray () [ko0].name, "tKO1");
@@ -117,7 +118,7 @@ public partial class UI_Manager : MonoBehaviour {
 	
 					for (int num = 0; num < 5; num++) {
 						if (leftflags.Length != 0 && leftflags.Length != 1) {
-							j = Mathf.RoundToInt (rnd.Next (0, leftflags.Length - 1));
+							j = Mathf.RoundToInt (rnd.Next (0, leftflags.Length));
 							teamsinseries [num].sprite = leftflags [j];
 							seriesf.Add (leftflags [j]);
 							Otherteams.Remove (leftflags [j]);
@@ -244,7 +245,7 @@ public partial class UI_Manager : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// SBT runs after delay and reads teamkono then. In Knockout mode SBT sets KOmatchno back to 0.
+	/// SBT runs after delay and reads teamkono then.
 	/// </summary>
 	public void declareteams(int k, float delay, int j){
 		teamkono = k;
@@ -252,7 +253,7 @@ public partial class UI_Manager : MonoBehaviour {
 		Invoke ("SBT", delay);
 	}
 	/// <summary>
-	/// Only the names "0" to "9" store a value. Any other string leaves key n unchanged.
+	/// Only the names "0" to "10" store a value. Any other string leaves key n unchanged.
 	/// </summary>
 	public void stringtoint(string x, string n){
 		if (x == "0") {
@@ -284,6 +285,9 @@ public partial class UI_Manager : MonoBehaviour {
 		}
 		else if (x == "9") {
 			PlayerPrefs.SetInt (n, 9);
+		}
+		else if (x == "10") {
+			PlayerPrefs.SetInt (n, 10);
 		}
 	}
 	/// <summary>
@@ -377,9 +381,6 @@ public partial class UI_Manager : MonoBehaviour {
 	/// </summary>
 	public void SBT(){
 		if (PlayerPrefs.GetString ("ChallengeType") == "Knockout"){
-			// Every call resets the match counter, so the first match is always match 0
-			// afterwards.
-			PlayerPrefs.SetInt ("KOmatchno", 0);
 			teamsell ("BowlingTN", teamKO0 - 1);
 			teamsell ("BowlingKOTN", teamKO1 - 1);
 			teamsell ("BowlingKOfinalTN", teamKO2 - 1);

@@ -73,6 +73,8 @@ public partial class UI_Manager : MonoBehaviour
     {
         if (HZIncentivizedAd.IsAvailable())
         {
+            adloading.enabled=false;
+            watchvideobtn.SetActive(true);
             HZIncentivizedAd.Show();
             HZIncentivizedAd.SetDisplayListener(listener);
         }

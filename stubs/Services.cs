@@ -154,7 +154,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>A real HTTP GET; HttpClient takes the usual proxy settings from the environment.</summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient();
 		readonly Task<byte[]> download;
@@ -188,6 +188,8 @@ namespace UnityEngine
 		/// <summary>Bytes received so far over the response's length (0 while no length is known), 1 once done.</summary>
 		public float progress => isDone ? 1f : Interlocked.Read(ref length) > 0 ? (float)Interlocked.Read(ref received) / Interlocked.Read(ref length) : 0f;
 		public byte[] bytes => download.Result;
+		/// <summary>The engine frees the request's native buffers; there are none here.</summary>
+		public void Dispose() { }
 	}
 
 	/// <summary>The phone's Java bridge, answering what the downloader asks: the activity, its package's

@@ -115,7 +115,10 @@ public class GameTests
 		Assert.DoesNotContain("[anim] Batsman", p.Do("swipe -300 0 0.6"));
 		Assert.DoesNotContain("[anim] Batsman", p.Do("swipe 0 -300"));
 
+		// with a ball in play, the meter stops half a second after a swipe shot
 		Bowl(p);
+		p.Do("swipe 300 0", "wait 0.6");
+		Assert.Equal(0, (int)p.Static("Meter", "x"));
 		p.Do("hit Bat", "hit 1", "wait 0.3");
 		p.Until("[anim] Umpire: UWait2");
 		Assert.Contains("[anim] Batsman: Hook_4_1", p.Do("swipe 300 0"));
@@ -197,6 +200,22 @@ public class GameTests
 		Assert.Equal(16, Runs(p));
 		Assert.Equal("0", p.Text("HUD/OverRow").Trim());
 		Assert.Equal("1.1", p.Text("HUD/Overs"));
+
+		// a fielder that gives three runs ends the delivery as the others do
+		p.Component(Find(p, "Trigger_left"), "Fielder").runtobegiven = 3;
+		Bowl(p);
+		p.Do("key Keypad4", "hit Bat", "enter Trigger_left", "wait 0.02");
+		Assert.Equal(19, Runs(p));
+		Assert.Null(Tagged(p, "RBall"));
+
+		// a ball that comes to rest on the pitch after the bat is a single or a dot
+		for (int ball = 0; Runs(p) == 19; ball++)
+		{
+			Assert.True(ball < 20, "no single in 20 balls");
+			Bowl(p);
+			p.Do("hit Bat", "hit Pitch", "wait 0.3");
+		}
+		Assert.Equal(20, Runs(p));
 	}
 
 	[Fact]

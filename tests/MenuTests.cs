@@ -78,7 +78,7 @@ public class MenuTests
 		DownloadHost.Answer(obb);
 		using var p = new Play("Downloader", q => Reachable(q, "ReachableViaLocalAreaNetwork"));
 		Assert.Contains("download  completed", WaitFor(p, "download  completed"));
-		Assert.Contains("downloads.example/cricket/obbs/rcwc_v1.main.obb", DownloadHost.LastRequest);
+		Assert.Equal("CONNECT downloads.example:443 HTTP/1.1\nGET /cricket/obbs/rcwc_v1.main.obb HTTP/1.1", DownloadHost.LastRequest);
 		Assert.Equal(obb, File.ReadAllBytes(Path.Combine(p.Data, Obb)));
 		Assert.Equal("Lets Play", p.Text("Progress"));
 		Assert.Contains("[scene] Intro", p.Do("wait 5.1"));
@@ -210,6 +210,13 @@ public class MenuTests
 		p.Do("page TeamB 2", "wait 0.2", "tap UI_Manager.Next_btn_action", "tap UI_Manager.Next_btn_action");
 		p.Call("UnityEngine.Advertisements.Advertisement", "MakeReadyForTest", p.Enum("UnityEngine.Advertisements.ShowResult", "Skipped"));
 		Assert.DoesNotContain("[scene]", p.Do("tap UI_Manager.watchvideo"));
+
+		// none ready: the retry 3 s later shows one, and after closing it early the player can try again
+		p.Do("tap UI_Manager.watchvideo");
+		p.Call("Heyzap.HZIncentivizedAd", "MakeReadyForTest", "incentivized_result_incomplete");
+		Assert.Contains("[ad] video shown", p.Do("wait 3.1"));
+		Assert.Null(p.Text("WatchVideo/AdLoading"));
+		Assert.NotNull(p.Call("UnityEngine.GameObject", "Find", "WatchVideoButton"));
 		p.Call("UnityEngine.Advertisements.Advertisement", "MakeReadyForTest", p.Enum("UnityEngine.Advertisements.ShowResult", "Finished"));
 		Assert.Contains("[scene] ModeSelection", p.Do("tap UI_Manager.watchvideo"));
 	}
@@ -258,6 +265,18 @@ public class MenuTests
 		foreach (string key in new[] { "Bowlinglist", "BowlinglistKOsemi", "BowlinglistKOfinal" })
 			Assert.Contains("\"players\":[{", p.Pref(key));
 		Assert.Contains("\"team_name\":\"Australia\"", p.Pref("Battinglist"));
+
+		// the winner of a pair is drawn, so the first team of a pair goes through too
+		for (int draw = 0; drawn[9] != drawn[1]; draw++, drawn = Slots(p, "teamsinKO", 12))
+		{
+			Assert.True(draw < 20, "the second team went through in 20 draws");
+			p.Do("tap UI_Manager.Countryselected", "wait 0.3");
+		}
+
+		// the semi-final's line-up declared later keeps the match number it is declared for
+		p.Type("UI_Manager").GetMethod("declareteams").Invoke(p.Static("UI_Manager", "Instance"), new object[] { (int)p.Static("UI_Manager", "teamKO1") - 1, 0.1f, 1 });
+		p.Do("wait 0.2");
+		Assert.Equal("1", p.Pref("KOmatchno"));
 	}
 
 	[Fact]
@@ -345,6 +364,13 @@ public class MenuTests
 		p.Do("tap ModeSelection.Real");
 		p.Call("Heyzap.HZIncentivizedAd", "MakeReadyForTest", "incentivized_result_incomplete");
 		Assert.DoesNotContain("[scene]", p.Do("tap ModeSelection.watchvideo"));
+
+		// none ready yet: the retry 3 s later shows one, and after closing it early the player can try again
+		p.Do("tap ModeSelection.watchvideo");
+		p.Call("Heyzap.HZIncentivizedAd", "MakeReadyForTest", "incentivized_result_incomplete");
+		Assert.Contains("[ad] video shown", p.Do("wait 3.1"));
+		Assert.Null(p.Text("WatchVideo/AdLoading"));
+		Assert.NotNull(p.Call("UnityEngine.GameObject", "Find", "WatchVideoButton"));
 		p.Call("Heyzap.HZIncentivizedAd", "MakeReadyForTest", "incentivized_result_complete");
 		Assert.Contains("[scene] LoadingScene", p.Do("tap ModeSelection.watchvideo"));
 	}

@@ -2,9 +2,13 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Runtime.Loader;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using Xunit;
@@ -109,22 +113,44 @@ public sealed class Play : IDisposable
 
 /// <summary>
 /// A loopback server standing in for the download host, reached through the proxy setting as a phone's
-/// client would reach the real host. The test picks what it answers.
+/// client would reach the real host: the client tunnels through it (CONNECT) and it answers over TLS with a
+/// certificate for the host from a test authority that this process trusts. The test picks what it answers.
 /// </summary>
 public static class DownloadHost
 {
 	public static byte[] File;
 	static readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+	static readonly X509Certificate2 certificate;
+
+	[DllImport("libc")]
+	static extern int setenv(string name, string value, int overwrite);
 
 	static DownloadHost()
 	{
+		using RSA authorityKey = RSA.Create(2048), hostKey = RSA.Create(2048);
+		var authorityRequest = new CertificateRequest("CN=Test download authority", authorityKey, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+		authorityRequest.CertificateExtensions.Add(new X509BasicConstraintsExtension(true, false, 0, true));
+		authorityRequest.CertificateExtensions.Add(new X509KeyUsageExtension(X509KeyUsageFlags.KeyCertSign, true));
+		using X509Certificate2 authority = authorityRequest.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(1));
+		var hostRequest = new CertificateRequest("CN=downloads.example", hostKey, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+		var names = new SubjectAlternativeNameBuilder();
+		names.AddDnsName("downloads.example");
+		hostRequest.CertificateExtensions.Add(names.Build());
+		using X509Certificate2 signed = hostRequest.Create(authority, DateTimeOffset.Now.AddHours(-1), DateTimeOffset.Now.AddHours(12), new byte[] { 1, 2, 3, 4 });
+		certificate = X509CertificateLoader.LoadPkcs12(signed.CopyWithPrivateKey(hostKey).Export(X509ContentType.Pfx), null);
+		// the native TLS library reads the trusted authorities from SSL_CERT_FILE on its first use
+		string trusted = Path.Combine(Directory.CreateTempSubdirectory("cricket-ca").FullName, "authority.pem");
+		System.IO.File.WriteAllText(trusted, authority.ExportCertificatePem());
+		setenv("SSL_CERT_FILE", trusted, 1);
+
 		listener.Start();
 		string proxy = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
-		foreach (string v in new[] { "http_proxy", "HTTP_PROXY" }) Environment.SetEnvironmentVariable(v, proxy);
+		foreach (string v in new[] { "https_proxy", "HTTPS_PROXY" }) Environment.SetEnvironmentVariable(v, proxy);
 		foreach (string v in new[] { "no_proxy", "NO_PROXY" }) Environment.SetEnvironmentVariable(v, null);
 		new Thread(Serve) { IsBackground = true }.Start();
 	}
 
+	/// <summary>The tunnel's CONNECT line and the request line sent through it.</summary>
 	public static string LastRequest;
 
 	/// <summary>Listening, with the proxy setting pointing here, before any client reads that setting.</summary>
@@ -138,13 +164,29 @@ public static class DownloadHost
 		{
 			using TcpClient client = listener.AcceptTcpClient();
 			using NetworkStream stream = client.GetStream();
-			var reader = new StreamReader(stream, Encoding.ASCII);
-			LastRequest = reader.ReadLine();
-			while (!string.IsNullOrEmpty(reader.ReadLine())) { }
-			byte[] body = File ?? Encoding.ASCII.GetBytes("not found");
-			string head = (File == null ? "HTTP/1.1 404 Not Found" : "HTTP/1.1 200 OK") + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n";
-			stream.Write(Encoding.ASCII.GetBytes(head));
-			stream.Write(body);
+			try
+			{
+				string connect = ReadHead(stream);
+				stream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n"));
+				using var tls = new SslStream(stream);
+				tls.AuthenticateAsServer(certificate);
+				LastRequest = connect + "\n" + ReadHead(tls);
+				byte[] body = File ?? Encoding.ASCII.GetBytes("not found");
+				string head = (File == null ? "HTTP/1.1 404 Not Found" : "HTTP/1.1 200 OK") + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n";
+				tls.Write(Encoding.ASCII.GetBytes(head));
+				tls.Write(body);
+			}
+			// a client that gives up (e.g. refusing the certificate) leaves its test to fail on what it got
+			catch (Exception e) when (e is IOException or System.Security.Authentication.AuthenticationException) { }
 		}
+	}
+
+	/// <summary>Reads a request's head byte by byte (so nothing after it is taken) and returns its first line.</summary>
+	static string ReadHead(Stream stream)
+	{
+		var head = new StringBuilder();
+		while (!head.ToString().EndsWith("\r\n\r\n"))
+			head.Append((char)(stream.ReadByte() is int b and >= 0 ? b : throw new IOException("the client closed the connection")));
+		return head.ToString().Split("\r\n")[0];
 	}
 }
