@@ -39,6 +39,16 @@ public class MenuTests
 		return p;
 	}
 
+	/// <summary>No video ready: the retry 3 s later shows one, and after it is closed early the player can try again.</summary>
+	static void RetriedVideoClosedEarlyGivesTheButtonBack(Play p, string screen)
+	{
+		p.Do("tap " + screen + ".watchvideo");
+		p.Call("Heyzap.HZIncentivizedAd", "MakeReadyForTest", "incentivized_result_incomplete");
+		Assert.Contains("[ad] video shown", p.Do("wait 3.1"));
+		Assert.Null(p.Text("WatchVideo/AdLoading"));
+		Assert.NotNull(p.Call("UnityEngine.GameObject", "Find", "WatchVideoButton"));
+	}
+
 	static string WaitFor(Play p, string text)
 	{
 		for (int i = 0; i < 200 && !p.Output.Contains(text); i++)
@@ -210,13 +220,7 @@ public class MenuTests
 		p.Do("page TeamB 2", "wait 0.2", "tap UI_Manager.Next_btn_action", "tap UI_Manager.Next_btn_action");
 		p.Call("UnityEngine.Advertisements.Advertisement", "MakeReadyForTest", p.Enum("UnityEngine.Advertisements.ShowResult", "Skipped"));
 		Assert.DoesNotContain("[scene]", p.Do("tap UI_Manager.watchvideo"));
-
-		// none ready: the retry 3 s later shows one, and after closing it early the player can try again
-		p.Do("tap UI_Manager.watchvideo");
-		p.Call("Heyzap.HZIncentivizedAd", "MakeReadyForTest", "incentivized_result_incomplete");
-		Assert.Contains("[ad] video shown", p.Do("wait 3.1"));
-		Assert.Null(p.Text("WatchVideo/AdLoading"));
-		Assert.NotNull(p.Call("UnityEngine.GameObject", "Find", "WatchVideoButton"));
+		RetriedVideoClosedEarlyGivesTheButtonBack(p, "UI_Manager");
 		p.Call("UnityEngine.Advertisements.Advertisement", "MakeReadyForTest", p.Enum("UnityEngine.Advertisements.ShowResult", "Finished"));
 		Assert.Contains("[scene] ModeSelection", p.Do("tap UI_Manager.watchvideo"));
 	}
@@ -364,13 +368,7 @@ public class MenuTests
 		p.Do("tap ModeSelection.Real");
 		p.Call("Heyzap.HZIncentivizedAd", "MakeReadyForTest", "incentivized_result_incomplete");
 		Assert.DoesNotContain("[scene]", p.Do("tap ModeSelection.watchvideo"));
-
-		// none ready yet: the retry 3 s later shows one, and after closing it early the player can try again
-		p.Do("tap ModeSelection.watchvideo");
-		p.Call("Heyzap.HZIncentivizedAd", "MakeReadyForTest", "incentivized_result_incomplete");
-		Assert.Contains("[ad] video shown", p.Do("wait 3.1"));
-		Assert.Null(p.Text("WatchVideo/AdLoading"));
-		Assert.NotNull(p.Call("UnityEngine.GameObject", "Find", "WatchVideoButton"));
+		RetriedVideoClosedEarlyGivesTheButtonBack(p, "ModeSelection");
 		p.Call("Heyzap.HZIncentivizedAd", "MakeReadyForTest", "incentivized_result_complete");
 		Assert.Contains("[scene] LoadingScene", p.Do("tap ModeSelection.watchvideo"));
 	}
