@@ -355,7 +355,7 @@ public class Batsman : MonoBehaviour {
             {
                 // The int overload of Random.Range excludes its upper bound, so Range(1, 2)
                 // returns 1. Every clip name here ends in "_1", for example "sweep_1".
-                BM.Play("sweep_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("sweep_" + Random.Range(1, 2).ToString(), 0);
             }
             else if (BM.GetBool("Defense"))
             {
@@ -376,16 +376,16 @@ public class Batsman : MonoBehaviour {
                     // 4 units away gets a hook, and a nearer one gets a sweep.
                     if (Vector3.Distance(transform.localPosition, GameObject.FindGameObjectWithTag("Ballspot").transform.localPosition) > 4)
                     {
-                        BM.Play("Hook_8_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                        BM.Play("Hook_8_" + Random.Range(1, 2).ToString(), 0);
                     }
                     else
                     {
-                        BM.Play("sweep_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                        BM.Play("sweep_" + Random.Range(1, 2).ToString(), 0);
                     }
                 }
                 else
                 {
-                    BM.Play("Hook_8_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                    BM.Play("Hook_8_" + Random.Range(1, 2).ToString(), 0);
                 }
             }
             else if (BM.GetBool("Defense"))
@@ -468,7 +468,7 @@ public class Batsman : MonoBehaviour {
                                             }
                                             else if (BM.GetBool("Hook"))
                                             {
-                                                BM.Play("Hook_6_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Hook_6_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                             else if (BM.GetBool("Defense"))
                                             {
@@ -482,7 +482,7 @@ public class Batsman : MonoBehaviour {
                                             }
                                             else if (BM.GetBool("Hook"))
                                             {
-                                                BM.Play("Hook_3_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Hook_3_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                             else if (BM.GetBool("Defense"))
                                             {
@@ -496,11 +496,11 @@ public class Batsman : MonoBehaviour {
                                         {
                                             if (BM.GetBool("Loft"))
                                             {
-                                                BM.Play("Loft_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Loft_4_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                             else if (BM.GetBool("Hook"))
                                             {
-                                                BM.Play("Hook_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Hook_4_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                             else if (BM.GetBool("Defense"))
                                             {
@@ -510,11 +510,11 @@ public class Batsman : MonoBehaviour {
                                         {
                                             if (BM.GetBool("Loft"))
                                             {
-                                                BM.Play("Loft_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Loft_4_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                             else if (BM.GetBool("Hook"))
                                             {
-                                                BM.Play("Hook_1_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Hook_1_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                             else if (BM.GetBool("Defense"))
                                             {
@@ -549,16 +549,16 @@ public class Batsman : MonoBehaviour {
                                                 // tagged, the hook is played.
                                                 if (Vector3.Distance(transform.localPosition, GameObject.FindGameObjectWithTag("Ballspot").transform.localPosition) > 4)
                                                 {
-                                                    BM.Play("Hook_8_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                    BM.Play("Hook_8_" + Random.Range(1, 2).ToString(), 0);
                                                 }
                                                 else
                                                 {
-                                                    BM.Play("sweep_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                    BM.Play("sweep_" + Random.Range(1, 2).ToString(), 0);
                                                 }
                                             }
                                             else
                                             {
-                                                BM.Play("Hook_8_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Hook_8_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                         }
                                         else if (BM.GetBool("Defense"))
@@ -578,16 +578,16 @@ public class Batsman : MonoBehaviour {
                                             {
                                                 if (Vector3.Distance(transform.localPosition, GameObject.FindGameObjectWithTag("Ballspot").transform.localPosition) > 4)
                                                 {
-                                                    BM.Play("Hook_8_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                    BM.Play("Hook_8_" + Random.Range(1, 2).ToString(), 0);
                                                 }
                                                 else
                                                 {
-                                                    BM.Play("sweep_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                    BM.Play("sweep_" + Random.Range(1, 2).ToString(), 0);
                                                 }
                                             }
                                             else
                                             {
-                                                BM.Play("Hook_8_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Hook_8_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                         }
                                         else if (BM.GetBool("Defense"))
@@ -612,11 +612,11 @@ public class Batsman : MonoBehaviour {
                                         {
                                             if (BM.GetBool("Loft"))
                                             {
-                                                BM.Play("Loft_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Loft_4_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                             else if (BM.GetBool("Hook"))
                                             {
-                                                BM.Play("Hook_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Hook_4_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                             else if (BM.GetBool("Defense"))
                                             {
@@ -626,11 +626,11 @@ public class Batsman : MonoBehaviour {
                                         {
                                             if (BM.GetBool("Loft"))
                                             {
-                                                BM.Play("Loft_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Loft_4_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                             else if (BM.GetBool("Hook"))
                                             {
-                                                BM.Play("Hook_1_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Hook_1_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                             else if (BM.GetBool("Defense"))
                                             {
@@ -648,7 +648,7 @@ public class Batsman : MonoBehaviour {
                                             }
                                             else if (BM.GetBool("Hook"))
                                             {
-                                                BM.Play("Hook_6_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Hook_6_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                             else if (BM.GetBool("Defense"))
                                             {
@@ -662,7 +662,7 @@ public class Batsman : MonoBehaviour {
                                             }
                                             else if (BM.GetBool("Hook"))
                                             {
-                                                BM.Play("Hook_3_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Hook_3_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                             else if (BM.GetBool("Defense"))
                                             {
@@ -685,16 +685,16 @@ public class Batsman : MonoBehaviour {
                                             {
                                                 if (Vector3.Distance(transform.localPosition, GameObject.FindGameObjectWithTag("Ballspot").transform.localPosition) > 4)
                                                 {
-                                                    BM.Play("Hook_8_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                    BM.Play("Hook_8_" + Random.Range(1, 2).ToString(), 0);
                                                 }
                                                 else
                                                 {
-                                                    BM.Play("sweep_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                    BM.Play("sweep_" + Random.Range(1, 2).ToString(), 0);
                                                 }
                                             }
                                             else
                                             {
-                                                BM.Play("Hook_8_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Hook_8_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                         }
                                         else if (BM.GetBool("Defense"))
@@ -714,16 +714,16 @@ public class Batsman : MonoBehaviour {
                                             {
                                                 if (Vector3.Distance(transform.localPosition, GameObject.FindGameObjectWithTag("Ballspot").transform.localPosition) > 4)
                                                 {
-                                                    BM.Play("Hook_8_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                    BM.Play("Hook_8_" + Random.Range(1, 2).ToString(), 0);
                                                 }
                                                 else
                                                 {
-                                                    BM.Play("sweep_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                    BM.Play("sweep_" + Random.Range(1, 2).ToString(), 0);
                                                 }
                                             }
                                             else
                                             {
-                                                BM.Play("Hook_8_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                                BM.Play("Hook_8_" + Random.Range(1, 2).ToString(), 0);
                                             }
                                         }
                                         else if (BM.GetBool("Defense"))
@@ -775,7 +775,7 @@ public class Batsman : MonoBehaviour {
                         // for it.
                         if (GameObject.FindGameObjectWithTag("Ballspot").transform.localPosition.z < 2.1f)
                         {
-                            BM.Play("Hook_8_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                            BM.Play("Hook_8_" + Random.Range(1, 2).ToString(), 0);
                         }
                         else if (GameObject.FindGameObjectWithTag("Ballspot").transform.localPosition.z > 2.1f)
                         {
@@ -785,29 +785,29 @@ public class Batsman : MonoBehaviour {
                                 // the other. The mapping is mirrored for left-handers.
                                 if (GameObject.FindGameObjectWithTag("RBall").GetComponent<SphereCollider>().material.bounciness < 0.9f)
                                 {
-                                    BM.Play("Hook_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                    BM.Play("Hook_4_" + Random.Range(1, 2).ToString(), 0);
                                 }
                                 else
                                 {
-                                    BM.Play("Hook_1_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                    BM.Play("Hook_1_" + Random.Range(1, 2).ToString(), 0);
                                 }
                             }
                             else
                             {
                                 if (GameObject.FindGameObjectWithTag("RBall").GetComponent<SphereCollider>().material.bounciness < 0.9f)
                                 {
-                                    BM.Play("Hook_6_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                    BM.Play("Hook_6_" + Random.Range(1, 2).ToString(), 0);
                                 }
                                 else
                                 {
-                                    BM.Play("Hook_3_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                    BM.Play("Hook_3_" + Random.Range(1, 2).ToString(), 0);
                                 }
                             }
                         }
                     }
                     else
                     {
-                        BM.Play("sweep_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                        BM.Play("sweep_" + Random.Range(1, 2).ToString(), 0);
                     }
                 }
                 else
@@ -816,22 +816,22 @@ public class Batsman : MonoBehaviour {
                     {
                         if (GameObject.FindGameObjectWithTag("RBall").GetComponent<SphereCollider>().material.bounciness < 0.9f)
                         {
-                            BM.Play("Hook_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                            BM.Play("Hook_4_" + Random.Range(1, 2).ToString(), 0);
                         }
                         else
                         {
-                            BM.Play("Hook_1_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                            BM.Play("Hook_1_" + Random.Range(1, 2).ToString(), 0);
                         }
                     }
                     else
                     {
                         if (GameObject.FindGameObjectWithTag("RBall").GetComponent<SphereCollider>().material.bounciness < 0.9f)
                         {
-                            BM.Play("Hook_6_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                            BM.Play("Hook_6_" + Random.Range(1, 2).ToString(), 0);
                         }
                         else
                         {
-                            BM.Play("Hook_3_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                            BM.Play("Hook_3_" + Random.Range(1, 2).ToString(), 0);
                         }
                     }
                 }
@@ -844,11 +844,11 @@ public class Batsman : MonoBehaviour {
             BM.SetBool("ballactive", false);
             if (Manager.righthandbatsman)
             {
-                BM.Play("Hook_1_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Hook_1_" + Random.Range(1, 2).ToString(), 0);
             }
             else
             {
-                BM.Play("Hook_3_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Hook_3_" + Random.Range(1, 2).ToString(), 0);
             }
         }
     }
@@ -872,7 +872,7 @@ public class Batsman : MonoBehaviour {
                     {
                         if (GameObject.FindGameObjectWithTag("Ballspot").transform.localPosition.z < 2.1f)
                         {
-                            BM.Play("Hook_8_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                            BM.Play("Hook_8_" + Random.Range(1, 2).ToString(), 0);
                         }
                         else if (GameObject.FindGameObjectWithTag("Ballspot").transform.localPosition.z > 2.1f)
                         {
@@ -880,29 +880,29 @@ public class Batsman : MonoBehaviour {
                             {
                                 if (GameObject.FindGameObjectWithTag("RBall").GetComponent<SphereCollider>().material.bounciness < 0.9f)
                                 {
-                                    BM.Play("Hook_6_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                    BM.Play("Hook_6_" + Random.Range(1, 2).ToString(), 0);
                                 }
                                 else
                                 {
-                                    BM.Play("Hook_3_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                    BM.Play("Hook_3_" + Random.Range(1, 2).ToString(), 0);
                                 }
                             }
                             else
                             {
                                 if (GameObject.FindGameObjectWithTag("RBall").GetComponent<SphereCollider>().material.bounciness < 0.9f)
                                 {
-                                    BM.Play("Hook_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                    BM.Play("Hook_4_" + Random.Range(1, 2).ToString(), 0);
                                 }
                                 else
                                 {
-                                    BM.Play("Hook_1_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                                    BM.Play("Hook_1_" + Random.Range(1, 2).ToString(), 0);
                                 }
                             }
                         }
                     }
                     else
                     {
-                        BM.Play("sweep_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                        BM.Play("sweep_" + Random.Range(1, 2).ToString(), 0);
                     }
                 }
                 else
@@ -911,22 +911,22 @@ public class Batsman : MonoBehaviour {
                     {
                         if (GameObject.FindGameObjectWithTag("RBall").GetComponent<SphereCollider>().material.bounciness < 0.9f)
                         {
-                            BM.Play("Hook_6_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                            BM.Play("Hook_6_" + Random.Range(1, 2).ToString(), 0);
                         }
                         else
                         {
-                            BM.Play("Hook_3_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                            BM.Play("Hook_3_" + Random.Range(1, 2).ToString(), 0);
                         }
                     }
                     else
                     {
                         if (GameObject.FindGameObjectWithTag("RBall").GetComponent<SphereCollider>().material.bounciness < 0.9f)
                         {
-                            BM.Play("Hook_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                            BM.Play("Hook_4_" + Random.Range(1, 2).ToString(), 0);
                         }
                         else
                         {
-                            BM.Play("Hook_1_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                            BM.Play("Hook_1_" + Random.Range(1, 2).ToString(), 0);
                         }
                     }
                 }
@@ -937,11 +937,11 @@ public class Batsman : MonoBehaviour {
             BM.SetBool("ballactive", false);
             if (Manager.righthandbatsman)
             {
-                BM.Play("Hook_3_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Hook_3_" + Random.Range(1, 2).ToString(), 0);
             }
             else
             {
-                BM.Play("Hook_1_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Hook_1_" + Random.Range(1, 2).ToString(), 0);
             }
         }
         #endregion
@@ -961,7 +961,7 @@ public class Batsman : MonoBehaviour {
             }
             else if (BM.GetBool("Hook"))
             {
-                BM.Play("Hook_1_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Hook_1_" + Random.Range(1, 2).ToString(), 0);
             }
             else if (BM.GetBool("Defense"))
             {
@@ -974,7 +974,7 @@ public class Batsman : MonoBehaviour {
             }
             else if (BM.GetBool("Hook"))
             {
-                BM.Play("Hook_3_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Hook_3_" + Random.Range(1, 2).ToString(), 0);
             }
             else if (BM.GetBool("Defense"))
             {
@@ -992,7 +992,7 @@ public class Batsman : MonoBehaviour {
             }
             else if (BM.GetBool("Hook"))
             {
-                BM.Play("Hook_3_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Hook_3_" + Random.Range(1, 2).ToString(), 0);
             }
             else if (BM.GetBool("Defense"))
             {
@@ -1005,7 +1005,7 @@ public class Batsman : MonoBehaviour {
             }
             else if (BM.GetBool("Hook"))
             {
-                BM.Play("Hook_1_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Hook_1_" + Random.Range(1, 2).ToString(), 0);
             }
             else if (BM.GetBool("Defense"))
             {
@@ -1024,11 +1024,11 @@ public class Batsman : MonoBehaviour {
         {
             if (BM.GetBool("Loft"))
             {
-                BM.Play("Loft_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Loft_4_" + Random.Range(1, 2).ToString(), 0);
             }
             else if (BM.GetBool("Hook"))
             {
-                BM.Play("Hook_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Hook_4_" + Random.Range(1, 2).ToString(), 0);
             }
             else if (BM.GetBool("Defense"))
             {
@@ -1042,7 +1042,7 @@ public class Batsman : MonoBehaviour {
             }
             else if (BM.GetBool("Hook"))
             {
-                BM.Play("Hook_6_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Hook_6_" + Random.Range(1, 2).ToString(), 0);
             }
             else if (BM.GetBool("Defense"))
             {
@@ -1080,7 +1080,7 @@ public class Batsman : MonoBehaviour {
             }
             else if (BM.GetBool("Hook"))
             {
-                BM.Play("Hook_6_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Hook_6_" + Random.Range(1, 2).ToString(), 0);
             }
             else if (BM.GetBool("Defense"))
             {
@@ -1090,11 +1090,11 @@ public class Batsman : MonoBehaviour {
         {
             if (BM.GetBool("Loft"))
             {
-                BM.Play("Loft_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Loft_4_" + Random.Range(1, 2).ToString(), 0);
             }
             else if (BM.GetBool("Hook"))
             {
-                BM.Play("Hook_4_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+                BM.Play("Hook_4_" + Random.Range(1, 2).ToString(), 0);
             }
             else if (BM.GetBool("Defense"))
             {
@@ -1115,7 +1115,7 @@ public class Batsman : MonoBehaviour {
         }
         else if (BM.GetBool("Hook"))
         {
-            BM.Play("Hook_8_" + Mathf.RoundToInt(Random.Range(1, 2)).ToString(), 0);
+            BM.Play("Hook_8_" + Random.Range(1, 2).ToString(), 0);
         }
         else if (BM.GetBool("Defense"))
         {

@@ -62,10 +62,10 @@ public class FastDownloader : MonoBehaviour
         using (AndroidJavaClass unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             AndroidJavaObject currentActivity = unityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity");
-            AndroidJavaObject packageInfo = currentActivity.Call<AndroidJavaObject>("getPackageManager").Call<AndroidJavaObject>("getPackageInfo", Application.bundleIdentifier.ToString(), 0);
+            AndroidJavaObject packageInfo = currentActivity.Call<AndroidJavaObject>("getPackageManager").Call<AndroidJavaObject>("getPackageInfo", Application.bundleIdentifier, 0);
 
-            newFileName = "main." + packageInfo.Get<int>("versionCode").ToString() + "." + Application.bundleIdentifier.ToString() + ".obb";
-            path = EnvironmentClass.CallStatic<AndroidJavaObject>("getExternalStorageDirectory").Call<string>("getPath") + "/Android/obb/" + Application.bundleIdentifier.ToString();
+            newFileName = "main." + packageInfo.Get<int>("versionCode").ToString() + "." + Application.bundleIdentifier + ".obb";
+            path = EnvironmentClass.CallStatic<AndroidJavaObject>("getExternalStorageDirectory").Call<string>("getPath") + "/Android/obb/" + Application.bundleIdentifier;
             downloadUrl = "https://downloads.example/cricket/obbs/rcwc_v" + packageInfo.Get<int>("versionCode").ToString() + ".main.obb";
         }
 

@@ -43,11 +43,11 @@ if(PlayerPrefs.GetString("gametype")=="Qplay"){
 					clap ();
 					if (PlayerPrefs.GetInt ("LanguageId") == 0) {
 						if (Manager.totalscore < PlayerPrefs.GetInt("ChasingScore")) {
-							SoundManager.PlaySFX ("catchE (" + Mathf.RoundToInt (Random.Range (1, 2)) + ")");
+							SoundManager.PlaySFX ("catchE (" + Random.Range (1, 2) + ")");
 						}
 					} else if (PlayerPrefs.GetInt ("LanguageId") == 1) {
 						if (Manager.totalscore < PlayerPrefs.GetInt("ChasingScore")) {
-							SoundManager.PlaySFX ("catchH (" + Mathf.RoundToInt (Random.Range (1, 4)) + ")");
+							SoundManager.PlaySFX ("catchH (" + Random.Range (1, 4) + ")");
 						}
 					}
 					 
@@ -234,7 +234,7 @@ if (RealBall.hitdone) {
 					ovrtext.text = ovrtext.text + "  " + rungiven;
 				} else if (rungiven == 0) {
 					if (PlayerPrefs.GetInt ("LanguageId") == 0) {
-						SoundManager.PlaySFX ("norunE (" + Mathf.RoundToInt (Random.Range (1, 2)) + ")");
+						SoundManager.PlaySFX ("norunE (" + Random.Range (1, 2) + ")");
 					} else if (PlayerPrefs.GetInt ("LanguageId") == 1) {
 						SoundManager.PlaySFX ("norunH (0)");	
 					}

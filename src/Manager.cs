@@ -1609,7 +1609,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
         {
 
             int rndNo;
-            rndNo = Mathf.RoundToInt(UnityEngine.Random.Range(1, 3));
+            rndNo = UnityEngine.Random.Range(1, 3);
 
             SoundManager.PlaySFX("spcl" + rndNo.ToString());
         }
@@ -1991,7 +1991,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
             
             // Created at the position saved in Start with a 90° yaw. w1 now points at the new
             // object, which DoBowling checks for being active.
-            w1 = Instantiate(newWckt1, wicinipos, Quaternion.Euler(0, 90, 0)) as GameObject;
+            w1 = Instantiate(newWckt1, wicinipos, Quaternion.Euler(0, 90, 0));
             // For example 3 wickets out gives 7 left.
             wicketsleft = 10 - wicketsOutNumber;
         }
@@ -2088,7 +2088,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
                 trig.isTrigger = false;
                 GameObject.FindGameObjectWithTag("Umpire").GetComponent<Animator>().Play("UWait2", 0);
 
-                GhostBall = Instantiate(Gballprefab, Gballprefab.transform.position,Gballprefab.transform.rotation) as GameObject;
+                GhostBall = Instantiate(Gballprefab, Gballprefab.transform.position,Gballprefab.transform.rotation);
                 GhostBall.GetComponent<Rigidbody>().isKinematic = false;
                 if (PlayerPrefs.GetString("GameMode") == "Super")
                 {
@@ -2218,8 +2218,8 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
                     Striker.attemptballs = aBalls;
                     trig.isTrigger = true;
                     // The real ball and propad both start at the ghost ball's release point.
-                    Realball = Instantiate(Rballprefab, Gballprefab.transform.position, Rballprefab.transform.rotation) as GameObject;
-                    propad = Instantiate(propadprefab, Gballprefab.transform.position, Rballprefab.transform.rotation) as GameObject;
+                    Realball = Instantiate(Rballprefab, Gballprefab.transform.position, Rballprefab.transform.rotation);
+                    propad = Instantiate(propadprefab, Gballprefab.transform.position, Rballprefab.transform.rotation);
 
                     Realball.GetComponent<Rigidbody>().isKinematic = false;
                     
@@ -2935,7 +2935,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
             }
             if (PlayerPrefs.GetInt("LanguageId") == 0)
             {
-                SoundManager.PlaySFX("WonE (" + Mathf.RoundToInt(UnityEngine.Random.Range(0, 2)) + ")");
+                SoundManager.PlaySFX("WonE (" + UnityEngine.Random.Range(0, 2) + ")");
                 // wicketsleft is the value from the last wicket reset, for example 7 after three
                 // dismissals.
                 panelLabel2.text = "You Won By " + wicketsleft + " Wickets and Scored " + totalscore2 + "Runs";
@@ -2945,7 +2945,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
             }
             else if (PlayerPrefs.GetInt("LanguageId") == 1)
             {
-                SoundManager.PlaySFX("WonH (" + Mathf.RoundToInt(UnityEngine.Random.Range(0, 2)) + ")");
+                SoundManager.PlaySFX("WonH (" + UnityEngine.Random.Range(0, 2) + ")");
                 panelLabel2.text = "¥æÂ " + wicketsleft + " çß·Ô¤ÅU âð ÁèÌ »°";
                 panelLabel2.font = hindifont;
                 panelLabel2.fontSize = 30;
@@ -3036,7 +3036,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
         {
             if (PlayerPrefs.GetInt("LanguageId") == 0)
             {
-                SoundManager.PlaySFX("LooseE (" + Mathf.RoundToInt(UnityEngine.Random.Range(0, 1)) + ")");
+                SoundManager.PlaySFX("LooseE (" + UnityEngine.Random.Range(0, 1) + ")");
                 // Margin is the opponent's score minus ours, for example 80 - 72 = 8.
                 panelLabel2.text = "You Loose By " + (PlayerPrefs.GetInt("ChasingScore") - totalscore2) + "Runs";
                 panelLabel2.font = Englishfont;
@@ -3045,7 +3045,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
             }
             else if (PlayerPrefs.GetInt("LanguageId") == 1)
             {
-                SoundManager.PlaySFX("LooseH (" + Mathf.RoundToInt(UnityEngine.Random.Range(0, 1)) + ")");
+                SoundManager.PlaySFX("LooseH (" + UnityEngine.Random.Range(0, 1) + ")");
                 panelLabel2.text = "¥æÂ " + (PlayerPrefs.GetInt("ChasingScore") - totalscore2) + " ÚU‹â âð ãæÚU »°";
                 panelLabel2.font = hindifont;
                 panelLabel2.fontSize = 30;

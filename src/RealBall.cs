@@ -94,7 +94,7 @@ public class RealBall : MonoBehaviour
             Debug.Log("speed down");
             if (PlayerPrefs.GetInt("LanguageId") == 0)
             {
-                SoundManager.PlaySFX("norunE (" + Mathf.RoundToInt(UnityEngine.Random.Range(1, 2)).ToString() + ")");
+                SoundManager.PlaySFX("norunE (" + UnityEngine.Random.Range(1, 2).ToString() + ")");
             }
             else if (PlayerPrefs.GetInt("LanguageId") == 1)
             {
@@ -150,7 +150,7 @@ public class RealBall : MonoBehaviour
             Manager.ballsstart--;
             if (PlayerPrefs.GetInt("LanguageId") == 0)
             {
-                SoundManager.PlaySFX("norunE (" + Mathf.RoundToInt(UnityEngine.Random.Range(1, 2)).ToString() + ")");
+                SoundManager.PlaySFX("norunE (" + UnityEngine.Random.Range(1, 2).ToString() + ")");
             }
             else if (PlayerPrefs.GetInt("LanguageId") == 1)
             {
@@ -203,7 +203,7 @@ public class RealBall : MonoBehaviour
             if (GameObject.FindGameObjectWithTag("DBall") == null)
             {
                 // Pushed along the contact normal with a random force from 1000 to 1500.
-                Dball = Instantiate(dball, transform.position, transform.rotation) as GameObject;
+                Dball = Instantiate(dball, transform.position, transform.rotation);
                 Dball.GetComponent<Rigidbody>().AddForce(contact.normal * UnityEngine.Random.Range(1000f, 1500f));
             }
 
@@ -234,7 +234,7 @@ public class RealBall : MonoBehaviour
             GetComponent<Rigidbody>().AddRelativeTorque(-Vector3.forward);
             if (GameObject.FindGameObjectWithTag("DBall") == null)
             {
-                Dball = Instantiate(dball, transform.position, transform.rotation) as GameObject;
+                Dball = Instantiate(dball, transform.position, transform.rotation);
                 Dball.GetComponent<Rigidbody>().AddForce(contact.normal * UnityEngine.Random.Range(1000f, 1500f));
             }
 
@@ -500,11 +500,11 @@ public class RealBall : MonoBehaviour
                     {
                         if (PlayerPrefs.GetInt("LanguageId") == 0)
                         {
-                            SoundManager.PlaySFX("6E (" + Mathf.RoundToInt(UnityEngine.Random.Range(1, 6)).ToString() + ")");
+                            SoundManager.PlaySFX("6E (" + UnityEngine.Random.Range(1, 6).ToString() + ")");
                         }
                         else if (PlayerPrefs.GetInt("LanguageId") == 1)
                         {
-                            SoundManager.PlaySFX("6H (" + Mathf.RoundToInt(UnityEngine.Random.Range(1, 6)).ToString() + ")");
+                            SoundManager.PlaySFX("6H (" + UnityEngine.Random.Range(1, 6).ToString() + ")");
                         }
                     }
                         
@@ -532,11 +532,11 @@ public class RealBall : MonoBehaviour
                     Scorefx.GetComponent<Animator>().Play("s4", 0);
                     if (PlayerPrefs.GetInt("LanguageId") == 0)
                     {
-                        SoundManager.PlaySFX("4E (" + Mathf.RoundToInt(UnityEngine.Random.Range(1, 8)).ToString() + ")");
+                        SoundManager.PlaySFX("4E (" + UnityEngine.Random.Range(1, 8).ToString() + ")");
                     }
                     else if (PlayerPrefs.GetInt("LanguageId") == 1)
                     {
-                        SoundManager.PlaySFX("4H (" + Mathf.RoundToInt(UnityEngine.Random.Range(1, 3)).ToString() + ")");
+                        SoundManager.PlaySFX("4H (" + UnityEngine.Random.Range(1, 3).ToString() + ")");
                     }
                 }
             }
@@ -551,7 +551,7 @@ public class RealBall : MonoBehaviour
             SoundManager.PlaySFX("Fence");
             if (GameObject.FindGameObjectWithTag("DBall") == null)
             {
-                Dball = Instantiate(dball, transform.position, transform.rotation) as GameObject;
+                Dball = Instantiate(dball, transform.position, transform.rotation);
                 Dball.GetComponent<Rigidbody>().AddForce(contact.normal * UnityEngine.Random.Range(1000f, 1500f));
             }
             death("0", true);

@@ -55,7 +55,7 @@ public partial class UI_Manager : MonoBehaviour {
 						// Draws happen only while at least two flags remain. leftflags is rebuilt
 						// after every removal, because j indexes into it.
 						if (leftflags.Length != 0 && leftflags.Length != 1) {
-							j = Mathf.RoundToInt (rnd.Next (0, leftflags.Length));
+							j = rnd.Next (0, leftflags.Length);
 							teamsinKO [num].sprite = leftflags [j];
 							// Slot 0 is the first opponent. Slots 1-2, 3-4 and 5-6 each feed a
 							// two-entry list that one team is later picked from.
@@ -75,10 +75,10 @@ public partial class UI_Manager : MonoBehaviour {
 				}
             }
 			// These indices select from two-entry lists, so they must be 0 or 1.
-			int ko0 = Mathf.RoundToInt (rnd.Next (0, 2));
-			int ko2 = Mathf.RoundToInt (rnd.Next (0, 2));
-			int akos2 = Mathf.RoundToInt (rnd.Next (0, 2));
-			int bkos2 = Mathf.RoundToInt (rnd.Next (0, 2));
+			int ko0 = rnd.Next (0, 2);
+			int ko2 = rnd.Next (0, 2);
+			int akos2 = rnd.Next (0, 2);
+			int bkos2 = rnd.Next (0, 2);
 			teamsinKO [9].sprite = ko1f.ToArray () [ko0];
 			teamsinKO [7].sprite = kos2af.ToArray () [akos2];
 			teamsinKO [8].sprite = kos2bf.ToArray () [bkos2];
@@ -118,7 +118,7 @@ public partial class UI_Manager : MonoBehaviour {
 	
 					for (int num = 0; num < 5; num++) {
 						if (leftflags.Length != 0 && leftflags.Length != 1) {
-							j = Mathf.RoundToInt (rnd.Next (0, leftflags.Length));
+							j = rnd.Next (0, leftflags.Length);
 							teamsinseries [num].sprite = leftflags [j];
 							seriesf.Add (leftflags [j]);
 							Otherteams.Remove (leftflags [j]);
@@ -146,7 +146,7 @@ public partial class UI_Manager : MonoBehaviour {
 					SelectedBatTeamId = f;
 					teamsell ("BattingTN", f);
 					teamselected.text = PlayerPrefs.GetString ("BattingTN");
-					userselected.text = string.Empty + PlayerPrefs.GetString ("BattingTN");
+					userselected.text = PlayerPrefs.GetString ("BattingTN");
 					Userflag.sprite = BattingteamImg [f].GetComponent<Image> ().sprite;
 				}
 			}
@@ -166,10 +166,10 @@ public partial class UI_Manager : MonoBehaviour {
 				battingTeam.team_id = team.team_id;
 				foreach (Player player in team.players) {
 					BattingPlayer = new Player ();
-					BattingPlayer.player_name = player.player_name.ToString ();
+					BattingPlayer.player_name = player.player_name;
 					BattingPlayer.sno = player.sno;
-					BattingPlayer.role = player.role.ToString ();
-					BattingPlayer.batting_style = player.batting_style.ToString ();
+					BattingPlayer.role = player.role;
+					BattingPlayer.batting_style = player.batting_style;
 					BattingPlayer.batting_order = player.batting_order;
 					BattingPlayerList.Add (BattingPlayer);
 				}
@@ -361,10 +361,10 @@ public partial class UI_Manager : MonoBehaviour {
 				slctBowlingTeam.team_id = team.team_id;
 				foreach (Player player in team.players) {
 					BowlingPlayer = new Player ();
-					BowlingPlayer.player_name = player.player_name.ToString ();
+					BowlingPlayer.player_name = player.player_name;
 					BowlingPlayer.sno = player.sno;
-					BowlingPlayer.role = player.role.ToString ();
-					BowlingPlayer.bowling_style = player.bowling_style.ToString ();
+					BowlingPlayer.role = player.role;
+					BowlingPlayer.bowling_style = player.bowling_style;
 					BowlingPlayer.bowling_order = player.bowling_order;
 					BowlingPlayerList.Add (BowlingPlayer);
 				}
@@ -425,7 +425,7 @@ public partial class UI_Manager : MonoBehaviour {
 					teamsell ("BowlingTN", i);
 					SelectedBowlTeamId = TeamB.GetComponent<HorizontalScrollSnap> ().CurrentScreen ();
 					OppTeamSelected.text = PlayerPrefs.GetString ("BowlingTN");
-					AISelected.text = string.Empty + PlayerPrefs.GetString ("BowlingTN");
+					AISelected.text = PlayerPrefs.GetString ("BowlingTN");
 					oppflag.sprite = BowlingteamImg [i].GetComponent<Image> ().sprite;
 				}
 			}
