@@ -782,12 +782,12 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
             {
                 if (PlayerPrefs.GetInt("LanguageId") == 0)
                 {
-                    SoundManager.PlaySFX(("welcomeE (2)"));
+                    SoundManager.PlaySFX("welcomeE (2)");
                 }
                 else
                 if (PlayerPrefs.GetInt("LanguageId") == 1)
                 {
-                    SoundManager.PlaySFX(("welcomeH"));
+                    SoundManager.PlaySFX("welcomeH");
                 }
                 Day.SetActive(true);
                 Night.SetActive(false);
@@ -802,12 +802,12 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
             {
                 if (PlayerPrefs.GetInt("LanguageId") == 0)
                 {
-                    SoundManager.PlaySFX(("welcomeE (1)"));
+                    SoundManager.PlaySFX("welcomeE (1)");
                 }
                 else
                 if (PlayerPrefs.GetInt("LanguageId") == 1)
                 {
-                    SoundManager.PlaySFX(("welcomeH (0)"));
+                    SoundManager.PlaySFX("welcomeH (0)");
                 }
 
                 Cameo.GetComponent<Camera>().backgroundColor = new Color32(4, 10, 19, 255);
@@ -1059,11 +1059,8 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
         }
 
 
-        int k = 0;
-
         foreach (BowlerPlayer item in bowList)
         {
-            k++;
             bwbg = Instantiate(barprefab);
             btxt = Instantiate(txtprefab);
             btxt1 = Instantiate(txtprefab);
@@ -1608,10 +1605,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
         if (PlayerPrefs.GetInt("LanguageId") == 0)
         {
 
-            int rndNo;
-            rndNo = UnityEngine.Random.Range(1, 3);
-
-            SoundManager.PlaySFX("spcl" + rndNo.ToString());
+            SoundManager.PlaySFX("spcl" + UnityEngine.Random.Range(1, 3).ToString());
         }
         else if (PlayerPrefs.GetInt("LanguageId") == 1)
         {

@@ -590,8 +590,7 @@ public class RealBall : MonoBehaviour
             {
                 GameObject.FindGameObjectWithTag("Pitch").GetComponent<MeshCollider>().material.staticFriction = 1f;
                 GameObject.FindGameObjectWithTag("Pitch").GetComponent<MeshCollider>().material.bounciness = 0.01f;
-                int outBatCng = UnityEngine.Random.Range(0, 2);
-                if(outBatCng == 1)
+                if (UnityEngine.Random.Range(0, 2) == 1)
                 {
                     Manager.batsmanscore++;
                     Manager.Striker.runs = Manager.batsmanscore;
@@ -699,9 +698,6 @@ public class RealBall : MonoBehaviour
         {
             GetComponent<Rigidbody>().drag = 4;
             GetComponent<Rigidbody>().mass = 6;
-            Manager.totalscore = Manager.totalscore + 0;
-            Manager.batsmanscore += 0;
-            Manager.currentoverruns += 0;
             Manager.Instance.panelupdates();
             Manager.Striker.runs = Manager.batsmanscore;
             death("0" , true);

@@ -354,7 +354,7 @@ public partial class UI_Manager : MonoBehaviour {
 		List<Player> BowlingPlayerList = new List<Player>();
 		foreach (Team team in json.teams) {
 			int tid = Convert.ToInt32(team.team_id);
-			if (tid != k + 1 || tid == k) {
+			if (tid != k + 1) {
 				//nothing
 			} else {
 				slctBowlingTeam.team_name = team.team_name;

@@ -31,7 +31,7 @@ public class ballspot : MonoBehaviour
 				Manager.Instance.tut ();
 			}
 
-			if (RealBall.thisballcount == 6 && RealBall.thisballcount == 6) {
+			if (RealBall.thisballcount == 6) {
 				slow ();
 			}
 			GetComponent<SpriteRenderer> ().enabled = false;
