@@ -234,8 +234,8 @@ public class Manager : MonoBehaviour
     public static List<CurrentBatsMan> playerList;
     public static List<BowlerPlayer> bowList;
 
-    public static GameObject bgbargroup, txtgroup1, txtgroup2, txtgroup3, txtgroup4;
-    public static GameObject bwbgbargroup, bwtxtgroup1, bwtxtgroup2, bwtxtgroup3;
+    public static GameObject bgbargroup, nameColumn, statusColumn, runsColumn, ballsColumn;
+    public static GameObject bwbgbargroup, bowlerNameColumn, wicketsColumn, oversColumn;
 
     public GameObject barprefab, txtprefab;
     public static int totalscore = 0;
@@ -305,7 +305,7 @@ public class Manager : MonoBehaviour
     private static Manager maininstance = null;
     public static GameObject Runnerman;
 
-    GameObject bg, bwbg, t, btxt, t1, btxt1, t2, btxt2, t3, btxt3;
+    GameObject batsmanBar, bowlerBar, nameCell, bowlerNameCell, statusCell, wicketsCell, runsCell, oversCell, ballsCell;
 
     /// <summary>
     /// Found lazily with FindObjectOfType on first access and cached after that.
@@ -672,14 +672,14 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
         // These tags must exist in the scene. clearlist and the row building below dereference
         // every group without a null check.
         bgbargroup = GameObject.FindGameObjectWithTag("bgbargrp");
-        txtgroup1 = GameObject.FindGameObjectWithTag("bname");
-        txtgroup2 = GameObject.FindGameObjectWithTag("bstatus");
-        txtgroup3 = GameObject.FindGameObjectWithTag("bruns");
-        txtgroup4 = GameObject.FindGameObjectWithTag("bballs");
+        nameColumn = GameObject.FindGameObjectWithTag("bname");
+        statusColumn = GameObject.FindGameObjectWithTag("bstatus");
+        runsColumn = GameObject.FindGameObjectWithTag("bruns");
+        ballsColumn = GameObject.FindGameObjectWithTag("bballs");
         bwbgbargroup = GameObject.FindGameObjectWithTag("bwbgbargrp");
-        bwtxtgroup1 = GameObject.FindGameObjectWithTag("bwname");
-        bwtxtgroup2 = GameObject.FindGameObjectWithTag("bwwic");
-        bwtxtgroup3 = GameObject.FindGameObjectWithTag("bwovrs");
+        bowlerNameColumn = GameObject.FindGameObjectWithTag("bwname");
+        wicketsColumn = GameObject.FindGameObjectWithTag("bwwic");
+        oversColumn = GameObject.FindGameObjectWithTag("bwovrs");
         // Removes rows left in the groups before new ones are added, so row i keeps matching
         // playerList[i] and bowList[i].
         clearlist();
@@ -995,56 +995,56 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
         {
 
 
-            bg = Instantiate(barprefab);
-            t = Instantiate(txtprefab);
-            t1 = Instantiate(txtprefab);
-            t2 = Instantiate(txtprefab);
-            t3 = Instantiate(txtprefab);
-            bg.transform.SetParent(bgbargroup.transform);
-            t.transform.SetParent(txtgroup1.transform);
-            t1.transform.SetParent(txtgroup2.transform);
-            t2.transform.SetParent(txtgroup3.transform);
-            t3.transform.SetParent(txtgroup4.transform);
+            batsmanBar = Instantiate(barprefab);
+            nameCell = Instantiate(txtprefab);
+            statusCell = Instantiate(txtprefab);
+            runsCell = Instantiate(txtprefab);
+            ballsCell = Instantiate(txtprefab);
+            batsmanBar.transform.SetParent(bgbargroup.transform);
+            nameCell.transform.SetParent(nameColumn.transform);
+            statusCell.transform.SetParent(statusColumn.transform);
+            runsCell.transform.SetParent(runsColumn.transform);
+            ballsCell.transform.SetParent(ballsColumn.transform);
 
-            bg.transform.localScale = new Vector3(1, 1, 1);
-            t.transform.localScale = new Vector3(1, 1, 1);
-            t1.transform.localScale = new Vector3(1, 1, 1);
-            t2.transform.localScale = new Vector3(1, 1, 1);
-            t3.transform.localScale = new Vector3(1, 1, 1);
+            batsmanBar.transform.localScale = new Vector3(1, 1, 1);
+            nameCell.transform.localScale = new Vector3(1, 1, 1);
+            statusCell.transform.localScale = new Vector3(1, 1, 1);
+            runsCell.transform.localScale = new Vector3(1, 1, 1);
+            ballsCell.transform.localScale = new Vector3(1, 1, 1);
 
             // English rows add the batting style after the name. Hindi rows show the name only,
             // with a larger font.
             if (PlayerPrefs.GetInt("LanguageId") == 0)
             {
-                t.GetComponent<Text>().font = Englishfont;
-                t.GetComponent<Text>().fontSize = 16;
-                t1.GetComponent<Text>().font = Englishfont;
-                t1.GetComponent<Text>().fontSize = 16;
-                t2.GetComponent<Text>().font = Englishfont;
-                t2.GetComponent<Text>().fontSize = 16;
-                t3.GetComponent<Text>().font = Englishfont;
-                t3.GetComponent<Text>().fontSize = 16;
+                nameCell.GetComponent<Text>().font = Englishfont;
+                nameCell.GetComponent<Text>().fontSize = 16;
+                statusCell.GetComponent<Text>().font = Englishfont;
+                statusCell.GetComponent<Text>().fontSize = 16;
+                runsCell.GetComponent<Text>().font = Englishfont;
+                runsCell.GetComponent<Text>().fontSize = 16;
+                ballsCell.GetComponent<Text>().font = Englishfont;
+                ballsCell.GetComponent<Text>().fontSize = 16;
 
-                t.GetComponent<Text>().text = item.player_name + "(" + item.batting_style + ")";
-                t1.GetComponent<Text>().text = item.status;
-                t2.GetComponent<Text>().text = "0";
-                t3.GetComponent<Text>().text = item.attemptballs.ToString();
+                nameCell.GetComponent<Text>().text = item.player_name + "(" + item.batting_style + ")";
+                statusCell.GetComponent<Text>().text = item.status;
+                runsCell.GetComponent<Text>().text = "0";
+                ballsCell.GetComponent<Text>().text = item.attemptballs.ToString();
             }
             else if (PlayerPrefs.GetInt("LanguageId") == 1)
             {
-                t.GetComponent<Text>().font = hindifont;
-                t.GetComponent<Text>().fontSize = 20;
-                t1.GetComponent<Text>().font = hindifont;
-                t1.GetComponent<Text>().fontSize = 20;
-                t2.GetComponent<Text>().font = hindifont;
-                t2.GetComponent<Text>().fontSize = 20;
-                t3.GetComponent<Text>().font = hindifont;
-                t3.GetComponent<Text>().fontSize = 20;
+                nameCell.GetComponent<Text>().font = hindifont;
+                nameCell.GetComponent<Text>().fontSize = 20;
+                statusCell.GetComponent<Text>().font = hindifont;
+                statusCell.GetComponent<Text>().fontSize = 20;
+                runsCell.GetComponent<Text>().font = hindifont;
+                runsCell.GetComponent<Text>().fontSize = 20;
+                ballsCell.GetComponent<Text>().font = hindifont;
+                ballsCell.GetComponent<Text>().fontSize = 20;
 
-                t.GetComponent<Text>().text = item.player_name;
-                t1.GetComponent<Text>().text = item.status;
-                t2.GetComponent<Text>().text = "0";
-                t3.GetComponent<Text>().text = item.attemptballs.ToString();
+                nameCell.GetComponent<Text>().text = item.player_name;
+                statusCell.GetComponent<Text>().text = item.status;
+                runsCell.GetComponent<Text>().text = "0";
+                ballsCell.GetComponent<Text>().text = item.attemptballs.ToString();
             }
 
 
@@ -1061,43 +1061,43 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
 
         foreach (BowlerPlayer item in bowList)
         {
-            bwbg = Instantiate(barprefab);
-            btxt = Instantiate(txtprefab);
-            btxt1 = Instantiate(txtprefab);
-            btxt2 = Instantiate(txtprefab);
+            bowlerBar = Instantiate(barprefab);
+            bowlerNameCell = Instantiate(txtprefab);
+            wicketsCell = Instantiate(txtprefab);
+            oversCell = Instantiate(txtprefab);
 
-            bwbg.transform.SetParent(bwbgbargroup.transform);
-            btxt.transform.SetParent(bwtxtgroup1.transform);
-            btxt1.transform.SetParent(bwtxtgroup2.transform);
-            btxt2.transform.SetParent(bwtxtgroup3.transform);
+            bowlerBar.transform.SetParent(bwbgbargroup.transform);
+            bowlerNameCell.transform.SetParent(bowlerNameColumn.transform);
+            wicketsCell.transform.SetParent(wicketsColumn.transform);
+            oversCell.transform.SetParent(oversColumn.transform);
 
-            bwbg.transform.localScale = new Vector3(1, 1, 1);
-            btxt.transform.localScale = new Vector3(1, 1, 1);
-            btxt1.transform.localScale = new Vector3(1, 1, 1);
-            btxt2.transform.localScale = new Vector3(1, 1, 1);
+            bowlerBar.transform.localScale = new Vector3(1, 1, 1);
+            bowlerNameCell.transform.localScale = new Vector3(1, 1, 1);
+            wicketsCell.transform.localScale = new Vector3(1, 1, 1);
+            oversCell.transform.localScale = new Vector3(1, 1, 1);
             if (PlayerPrefs.GetInt("LanguageId") == 0)
             {
-                btxt.GetComponent<Text>().font = Englishfont;
-                btxt.GetComponent<Text>().fontSize = 16;
-                btxt1.GetComponent<Text>().font = Englishfont;
-                btxt1.GetComponent<Text>().fontSize = 16;
-                btxt2.GetComponent<Text>().font = Englishfont;
-                btxt2.GetComponent<Text>().fontSize = 16;
-                btxt.GetComponent<Text>().text = item.player_name + "(" + item.bowling_style + ")";
-                btxt1.GetComponent<Text>().text = "0";
-                btxt2.GetComponent<Text>().text = "0";
+                bowlerNameCell.GetComponent<Text>().font = Englishfont;
+                bowlerNameCell.GetComponent<Text>().fontSize = 16;
+                wicketsCell.GetComponent<Text>().font = Englishfont;
+                wicketsCell.GetComponent<Text>().fontSize = 16;
+                oversCell.GetComponent<Text>().font = Englishfont;
+                oversCell.GetComponent<Text>().fontSize = 16;
+                bowlerNameCell.GetComponent<Text>().text = item.player_name + "(" + item.bowling_style + ")";
+                wicketsCell.GetComponent<Text>().text = "0";
+                oversCell.GetComponent<Text>().text = "0";
             }
             else if (PlayerPrefs.GetInt("LanguageId") == 1)
             {
-                btxt.GetComponent<Text>().font = hindifont;
-                btxt.GetComponent<Text>().fontSize = 20;
-                btxt1.GetComponent<Text>().font = hindifont;
-                btxt1.GetComponent<Text>().fontSize = 20;
-                btxt2.GetComponent<Text>().font = hindifont;
-                btxt2.GetComponent<Text>().fontSize = 20;
-                btxt.GetComponent<Text>().text = item.player_name;
-                btxt1.GetComponent<Text>().text = "0";
-                btxt2.GetComponent<Text>().text = "0";
+                bowlerNameCell.GetComponent<Text>().font = hindifont;
+                bowlerNameCell.GetComponent<Text>().fontSize = 20;
+                wicketsCell.GetComponent<Text>().font = hindifont;
+                wicketsCell.GetComponent<Text>().fontSize = 20;
+                oversCell.GetComponent<Text>().font = hindifont;
+                oversCell.GetComponent<Text>().fontSize = 20;
+                bowlerNameCell.GetComponent<Text>().text = item.player_name;
+                wicketsCell.GetComponent<Text>().text = "0";
+                oversCell.GetComponent<Text>().text = "0";
             }
 
         }
@@ -1249,22 +1249,22 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
         }
 
 
-        foreach (Transform child in txtgroup1.transform)
+        foreach (Transform child in nameColumn.transform)
         {
             Destroy(child.gameObject);
         }
 
-        foreach (Transform child in txtgroup2.transform)
+        foreach (Transform child in statusColumn.transform)
         {
             Destroy(child.gameObject);
         }
 
-        foreach (Transform child in txtgroup3.transform)
+        foreach (Transform child in runsColumn.transform)
         {
             Destroy(child.gameObject);
         }
 
-        foreach (Transform child in txtgroup4.transform)
+        foreach (Transform child in ballsColumn.transform)
         {
             Destroy(child.gameObject);
         }
@@ -1275,17 +1275,17 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
         }
 
 
-        foreach (Transform child in bwtxtgroup1.transform)
+        foreach (Transform child in bowlerNameColumn.transform)
         {
             Destroy(child.gameObject);
         }
 
-        foreach (Transform child in bwtxtgroup2.transform)
+        foreach (Transform child in wicketsColumn.transform)
         {
             Destroy(child.gameObject);
         }
 
-        foreach (Transform child in bwtxtgroup3.transform)
+        foreach (Transform child in oversColumn.transform)
         {
             Destroy(child.gameObject);
         }
@@ -2201,7 +2201,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
                     
                     for (int i = 0; i < bowList.Count; i++)
                     {
-                        bwtxtgroup3.transform.GetChild(i).gameObject.GetComponent<Text>().text = (bowList[i].oversthrown).ToString();
+                        oversColumn.transform.GetChild(i).gameObject.GetComponent<Text>().text = (bowList[i].oversthrown).ToString();
                     }
 
 
@@ -2247,17 +2247,17 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
 
         for (int i = 0; i < playerList.Count; i++)
         {
-            txtgroup2.transform.GetChild(i).gameObject.GetComponent<Text>().text = playerList[i].status;
-            txtgroup3.transform.GetChild(i).gameObject.GetComponent<Text>().text = (playerList[i].runs).ToString();
-            txtgroup4.transform.GetChild(i).gameObject.GetComponent<Text>().text = (playerList[i].attemptballs).ToString();
+            statusColumn.transform.GetChild(i).gameObject.GetComponent<Text>().text = playerList[i].status;
+            runsColumn.transform.GetChild(i).gameObject.GetComponent<Text>().text = (playerList[i].runs).ToString();
+            ballsColumn.transform.GetChild(i).gameObject.GetComponent<Text>().text = (playerList[i].attemptballs).ToString();
         }
 
 
         for (int i = 0; i < bowList.Count; i++)
         {
 
-            bwtxtgroup2.transform.GetChild(i).gameObject.GetComponent<Text>().text = (bowList[i].wictaken).ToString();
-            bwtxtgroup3.transform.GetChild(i).gameObject.GetComponent<Text>().text = (bowList[i].oversthrown).ToString();
+            wicketsColumn.transform.GetChild(i).gameObject.GetComponent<Text>().text = (bowList[i].wictaken).ToString();
+            oversColumn.transform.GetChild(i).gameObject.GetComponent<Text>().text = (bowList[i].oversthrown).ToString();
 
         }
 
