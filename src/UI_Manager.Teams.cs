@@ -28,10 +28,10 @@ public partial class UI_Manager : MonoBehaviour {
 			PlayerPrefs.SetString ("gametype", "Qplay");
 			PlayerPrefs.SetInt ("KOmatchno", 0);
 			Otherteams.RemoveRange (0, Otherteams.Count);
-			ko1f.RemoveRange (0, ko1f.Count);
-			kos2af.RemoveRange (0, kos2af.Count);
-			kos2bf.RemoveRange (0, kos2bf.Count);
-			ko2f.RemoveRange (0, ko2f.Count);
+			semiPair.RemoveRange (0, semiPair.Count);
+			otherSemiPairA.RemoveRange (0, otherSemiPairA.Count);
+			otherSemiPairB.RemoveRange (0, otherSemiPairB.Count);
+			finalPair.RemoveRange (0, finalPair.Count);
 
 			// Refills the pool with every distinct flag. Contains skips duplicate sprites, so a
 			// flag listed twice enters only once.
@@ -60,11 +60,11 @@ public partial class UI_Manager : MonoBehaviour {
 							// Slot 0 is the first opponent. Slots 1-2, 3-4 and 5-6 each feed a
 							// two-entry list that one team is later picked from.
 							if (num == 1 || num == 2) {
-								ko1f.Add (leftflags [j]);
+								semiPair.Add (leftflags [j]);
                             } else if (num == 3 || num == 4) {
-								kos2af.Add (leftflags [j]);
+								otherSemiPairA.Add (leftflags [j]);
                             } else if (num == 5 || num == 6) {
-								kos2bf.Add (leftflags [j]);
+								otherSemiPairB.Add (leftflags [j]);
 							}
 							Otherteams.Remove (leftflags [j]);
 							leftflags = Otherteams.ToArray ();
@@ -75,25 +75,25 @@ public partial class UI_Manager : MonoBehaviour {
 				}
             }
 			// These indices select from two-entry lists, so they must be 0 or 1.
-			int ko0 = rnd.Next (0, 2);
-			int ko2 = rnd.Next (0, 2);
-			int akos2 = rnd.Next (0, 2);
-			int bkos2 = rnd.Next (0, 2);
-			teamsinKO [9].sprite = ko1f.ToArray () [ko0];
-			teamsinKO [7].sprite = kos2af.ToArray () [akos2];
-			teamsinKO [8].sprite = kos2bf.ToArray () [bkos2];
-			// Slot 8 is added before slot 7, so index 0 of ko2f is slot 8's team and index 1 is
+			int semiPick = rnd.Next (0, 2);
+			int finalPick = rnd.Next (0, 2);
+			int otherSemiPickA = rnd.Next (0, 2);
+			int otherSemiPickB = rnd.Next (0, 2);
+			teamsinKO [9].sprite = semiPair.ToArray () [semiPick];
+			teamsinKO [7].sprite = otherSemiPairA.ToArray () [otherSemiPickA];
+			teamsinKO [8].sprite = otherSemiPairB.ToArray () [otherSemiPickB];
+			// Slot 8 is added before slot 7, so index 0 of finalPair is slot 8's team and index 1 is
 			// slot 7's.
-			ko2f.Add (teamsinKO [8].sprite);
-			ko2f.Add (teamsinKO [7].sprite);
-			teamsinKO [10].sprite = ko2f.ToArray () [ko2];
+			finalPair.Add (teamsinKO [8].sprite);
+			finalPair.Add (teamsinKO [7].sprite);
+			teamsinKO [10].sprite = finalPair.ToArray () [finalPick];
 			// Flag sprite names must be "0" to "10", or the key keeps its previous value. The
 			// stored number is later used minus one as a team index.
 			stringtoint (teamsinKO [0].sprite.name, "tKO0");
-			stringtoint (ko1f.ToArray () [ko0].name, "tKO1");
-			stringtoint (kos2af.ToArray () [akos2].name, "tKOS2A");
-			stringtoint (kos2bf.ToArray () [bkos2].name, "tKOS2B");
-			stringtoint (ko2f.ToArray () [ko2].name, "tKO2");
+			stringtoint (semiPair.ToArray () [semiPick].name, "tKO1");
+			stringtoint (otherSemiPairA.ToArray () [otherSemiPickA].name, "tKOS2A");
+			stringtoint (otherSemiPairB.ToArray () [otherSemiPickB].name, "tKOS2B");
+			stringtoint (finalPair.ToArray () [finalPick].name, "tKO2");
 			teamKO0 = PlayerPrefs.GetInt ("tKO0");
 			teamKO1 = PlayerPrefs.GetInt ("tKO1");
 			teamKOsemi2A = PlayerPrefs.GetInt ("tKOS2A");
@@ -185,20 +185,20 @@ public partial class UI_Manager : MonoBehaviour {
 
 		// Round-trips through JSON so Player entries become CricketPlayers with the same field
 		// names.
-		BattingTeam bowler = JsonUtility.FromJson<BattingTeam>(JsonUtility.ToJson(battingTeam));
+		BattingTeam teamCopy = JsonUtility.FromJson<BattingTeam>(JsonUtility.ToJson(battingTeam));
 		BattingTeamList = new List<CricketPlayers> ();
-		foreach (CricketPlayers item in bowler.players){
+		foreach (CricketPlayers item in teamCopy.players){
 			BattingTeamList.Add (item);
 		}
-		int i1 = 0;
+		int row = 0;
 		foreach (CricketPlayers item in BattingTeamList){ 
 			prefabbar = Instantiate (barimg);
 			playertxt = Instantiate (playernametxt);
 			prefabbar.transform.SetParent (bgbargroup.transform);
-			// Bars stack 62 units apart from y -30. For example, the third bar (i1 = 2) sits at y
+			// Bars stack 62 units apart from y -30. For example, the third bar (row = 2) sits at y
 			// -154.
-			prefabbar.GetComponent <RectTransform>().anchoredPosition = new Vector3 (95, -30, 0) + (new Vector3(0, 0 - 62* i1, 0));
-			i1 = i1 + 1;
+			prefabbar.GetComponent <RectTransform>().anchoredPosition = new Vector3 (95, -30, 0) + (new Vector3(0, 0 - 62* row, 0));
+			row = row + 1;
 			playertxt.transform.SetParent (prefabbar.transform);	
 			playertxt.GetComponent<RectTransform>().anchoredPosition = new Vector3(35, 0, 0);
 			prefabbar.transform.localScale = new Vector3 (1f, 1f, 1f);
@@ -247,47 +247,47 @@ public partial class UI_Manager : MonoBehaviour {
 	/// <summary>
 	/// SBT runs after delay and reads teamkono then.
 	/// </summary>
-	public void declareteams(int k, float delay, int j){
-		teamkono = k;
-		PlayerPrefs.SetInt ("KOmatchno", j);
+	public void declareteams(int teamIndex, float delay, int matchno){
+		teamkono = teamIndex;
+		PlayerPrefs.SetInt ("KOmatchno", matchno);
 		Invoke ("SBT", delay);
 	}
 	/// <summary>
-	/// Only the names "0" to "10" store a value. Any other string leaves key n unchanged.
+	/// Only the names "0" to "10" store a value. Any other string leaves the key unchanged.
 	/// </summary>
-	public void stringtoint(string x, string n){
-		if (x == "0") {
-			PlayerPrefs.SetInt (n, 0);
+	public void stringtoint(string flagName, string key){
+		if (flagName == "0") {
+			PlayerPrefs.SetInt (key, 0);
 		} 
-		else if (x == "1") {
-			PlayerPrefs.SetInt (n, 1);
+		else if (flagName == "1") {
+			PlayerPrefs.SetInt (key, 1);
 		}
-		else if (x == "2") {
-			PlayerPrefs.SetInt (n, 2);
+		else if (flagName == "2") {
+			PlayerPrefs.SetInt (key, 2);
 		}
-		else if (x == "3") {
-			PlayerPrefs.SetInt (n, 3);
+		else if (flagName == "3") {
+			PlayerPrefs.SetInt (key, 3);
 		} 
-		else if (x == "4") {
-			PlayerPrefs.SetInt (n, 4);
+		else if (flagName == "4") {
+			PlayerPrefs.SetInt (key, 4);
 		} 
-		else if (x == "5") {
-			PlayerPrefs.SetInt (n, 5);
+		else if (flagName == "5") {
+			PlayerPrefs.SetInt (key, 5);
 		}
-		else if (x == "6") {
-			PlayerPrefs.SetInt (n, 6);
+		else if (flagName == "6") {
+			PlayerPrefs.SetInt (key, 6);
 		}
-		else if (x == "7") {
-			PlayerPrefs.SetInt (n, 7);
+		else if (flagName == "7") {
+			PlayerPrefs.SetInt (key, 7);
 		}
-		else if (x == "8") {
-			PlayerPrefs.SetInt (n, 8);
+		else if (flagName == "8") {
+			PlayerPrefs.SetInt (key, 8);
 		}
-		else if (x == "9") {
-			PlayerPrefs.SetInt (n, 9);
+		else if (flagName == "9") {
+			PlayerPrefs.SetInt (key, 9);
 		}
-		else if (x == "10") {
-			PlayerPrefs.SetInt (n, 10);
+		else if (flagName == "10") {
+			PlayerPrefs.SetInt (key, 10);
 		}
 	}
 	/// <summary>
@@ -345,16 +345,16 @@ public partial class UI_Manager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Copies team id k + 1 into slctBowlingTeam, sorted by bowling_order. If no id matches, the
-	/// previous contents stay.
+	/// Copies the team whose id is teamIndex + 1 into slctBowlingTeam, sorted by bowling_order. If no
+	/// id matches, the previous contents stay.
 	/// </summary>
-	public void teamlisting(int k){
+	public void teamlisting(int teamIndex){
 		CricketTeams json = CricketTeams.create (CricketJsonString);
 		Player BowlingPlayer;
 		List<Player> BowlingPlayerList = new List<Player>();
 		foreach (Team team in json.teams) {
 			int tid = Convert.ToInt32(team.team_id);
-			if (tid != k + 1) {
+			if (tid != teamIndex + 1) {
 				//nothing
 			} else {
 				slctBowlingTeam.team_name = team.team_name;
@@ -434,18 +434,18 @@ public partial class UI_Manager : MonoBehaviour {
 			GameObject prefabbar;
 			GameObject playertxt;
 
-			BowlingTeam bowler = JsonUtility.FromJson<BowlingTeam>(JsonUtility.ToJson(slctBowlingTeam));
+			BowlingTeam teamCopy = JsonUtility.FromJson<BowlingTeam>(JsonUtility.ToJson(slctBowlingTeam));
 			BowlingTeamList = new List<CricketPlayers> ();
-			foreach (CricketPlayers item in bowler.players){
+			foreach (CricketPlayers item in teamCopy.players){
 				BowlingTeamList.Add (item);
 			}
-			int i1 = 0;
+			int row = 0;
 			foreach (CricketPlayers item in BowlingTeamList){ 
 				prefabbar = Instantiate (barimg);
 				playertxt = Instantiate (playernametxt);
 				prefabbar.transform.SetParent (Bowlingbgbargroup.transform);
-				prefabbar.GetComponent <RectTransform>().anchoredPosition = new Vector3 (95, -30, 0) + (new Vector3(0, 0 - 62* i1, 0));
-				i1 = i1 + 1;
+				prefabbar.GetComponent <RectTransform>().anchoredPosition = new Vector3 (95, -30, 0) + (new Vector3(0, 0 - 62* row, 0));
+				row = row + 1;
 				playertxt.transform.SetParent (prefabbar.transform);	
 				playertxt.GetComponent<RectTransform>().anchoredPosition = new Vector3(35, 0, 0);
 				prefabbar.transform.localScale = new Vector3 (1f, 1f, 1f);

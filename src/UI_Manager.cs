@@ -263,9 +263,9 @@ public partial class UI_Manager : MonoBehaviour
     Sprite[] leftflags;
 
 
-    List<Sprite> ko1f = new List<Sprite>();
-    List<Sprite> kos2af = new List<Sprite>();
-    List<Sprite> kos2bf = new List<Sprite>();
-    List<Sprite> ko2f = new List<Sprite>();
+    List<Sprite> semiPair = new List<Sprite>();
+    List<Sprite> otherSemiPairA = new List<Sprite>();
+    List<Sprite> otherSemiPairB = new List<Sprite>();
+    List<Sprite> finalPair = new List<Sprite>();
     List<Sprite> seriesf = new List<Sprite>();
 }
