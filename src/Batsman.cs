@@ -521,7 +521,7 @@ public class Batsman : MonoBehaviour {
                                             }
                                         
                                         }
-                                        // Meter.x is reset half a second after the shot, so the
+                                        // Meter.speed is reset half a second after the shot, so the
                                         // meter stays readable during the swing.
                                         Invoke("swipefalse", 0.5f);
                                     }
@@ -753,7 +753,7 @@ public class Batsman : MonoBehaviour {
     /// </summary>
     public void swipefalse()
     {
-        Meter.x = 0;
+        Meter.speed = 0;
     }
 
     public void SuperLeft()

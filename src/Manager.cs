@@ -173,7 +173,7 @@ public class Manager : MonoBehaviour
 
     GameObject Gballprefab;
     GameObject Rballprefab;
-    GameObject newWckt1;
+    GameObject wicketPrefab;
     GameObject propadprefab;
 
     [Header("Day/Night")]
@@ -664,11 +664,11 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
         soundbtn.SetActive(true);
         musicbtn.SetActive(true);
         bbg.SetActive(false);
-        newWckt1 = Resources.Load("Wickets") as GameObject;
+        wicketPrefab = Resources.Load("Wickets") as GameObject;
 
         // Plays on the loaded prefab asset, so later Instantiate calls in checkwic copy a wicket
         // that starts idle.
-        newWckt1.GetComponent<Animator>().Play("idle", 0);
+        wicketPrefab.GetComponent<Animator>().Play("idle", 0);
         // These tags must exist in the scene. clearlist and the row building below dereference
         // every group without a null check.
         bgbargroup = GameObject.FindGameObjectWithTag("bgbargrp");
@@ -1797,7 +1797,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
 
         if (wickets.wicdwn)
         {
-            newWic = newWckt1;
+            newWic = wicketPrefab;
 
         }
 
@@ -1985,7 +1985,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
             
             // Created at the position saved in Start with a 90° yaw. w1 now points at the new
             // object, which DoBowling checks for being active.
-            w1 = Instantiate(newWckt1, wicinipos, Quaternion.Euler(0, 90, 0));
+            w1 = Instantiate(wicketPrefab, wicinipos, Quaternion.Euler(0, 90, 0));
             // For example 3 wickets out gives 7 left.
             wicketsleft = 10 - wicketsOutNumber;
         }

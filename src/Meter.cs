@@ -6,7 +6,7 @@ public class Meter : MonoBehaviour {
 	/// Captured once in Start so other scripts can reset the meter ball to where it began.
 	/// </summary>
 	public static Vector3 initposofMball;
-	public static int x;
+	public static int speed;
 	public static GameObject Mball;
 	public static GameObject MBat;
 	void Start()
@@ -28,26 +28,26 @@ public class Meter : MonoBehaviour {
 					if (Time.timeScale < 1) 
 					{
 						// velocity.normalized has magnitude 1 while the ball moves and 0 when it
-						// is at rest, so the step per frame is 7 * x units (e.g. x = 2 gives 14),
-						// and the meter stops when the ball stops.
-						GameObject.FindGameObjectWithTag("MBall").transform.Translate (new Vector3 ((GameObject.FindGameObjectWithTag("RBall").GetComponent<Rigidbody> ().velocity.normalized.magnitude) *7*  x, 0, 0));//move the power meter ball on hit.
+						// is at rest, so the step per frame is 7 * speed units (e.g. speed = 2 gives
+						// 14), and the meter stops when the ball stops.
+						GameObject.FindGameObjectWithTag("MBall").transform.Translate (new Vector3 ((GameObject.FindGameObjectWithTag("RBall").GetComponent<Rigidbody> ().velocity.normalized.magnitude) *7*  speed, 0, 0));//move the power meter ball on hit.
 					} 
 					else 
 					{
-						GameObject.FindGameObjectWithTag("MBall").transform.Translate (new Vector3 ((GameObject.FindGameObjectWithTag("RBall").GetComponent<Rigidbody> ().velocity.normalized.magnitude)*7* x, 0, 0));//move the power meter ball on hit.
+						GameObject.FindGameObjectWithTag("MBall").transform.Translate (new Vector3 ((GameObject.FindGameObjectWithTag("RBall").GetComponent<Rigidbody> ().velocity.normalized.magnitude)*7* speed, 0, 0));//move the power meter ball on hit.
 					}
 				}
 				else if (PlayerPrefs.GetString ("GameMode") == "Real") 
 				{
 					if (Time.timeScale < 1) 
 					{
-						// Real mode uses a step of 8 * x instead of 7 * x, so the meter crosses
+						// Real mode uses a step of 8 * speed instead of 7 * speed, so the meter crosses
 						// faster than in Super mode.
-						GameObject.FindGameObjectWithTag("MBall").transform.Translate (new Vector3 ((GameObject.FindGameObjectWithTag("RBall").GetComponent<Rigidbody> ().velocity.normalized.magnitude) *8* x, 0, 0));//move the power meter ball on hit.
+						GameObject.FindGameObjectWithTag("MBall").transform.Translate (new Vector3 ((GameObject.FindGameObjectWithTag("RBall").GetComponent<Rigidbody> ().velocity.normalized.magnitude) *8* speed, 0, 0));//move the power meter ball on hit.
 					} 
 					else 
 					{
-						GameObject.FindGameObjectWithTag("MBall").transform.Translate (new Vector3 ((GameObject.FindGameObjectWithTag("RBall").GetComponent<Rigidbody> ().velocity.normalized.magnitude)*8* x, 0, 0));//move the power meter ball on hit.
+						GameObject.FindGameObjectWithTag("MBall").transform.Translate (new Vector3 ((GameObject.FindGameObjectWithTag("RBall").GetComponent<Rigidbody> ().velocity.normalized.magnitude)*8* speed, 0, 0));//move the power meter ball on hit.
 					}
 				}
 			}

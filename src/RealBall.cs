@@ -13,7 +13,7 @@ using UnityEngine.Advertisements;
 public class RealBall : MonoBehaviour
 {
 
-    GameObject BatsMan,dball, Dball;
+    GameObject BatsMan,dballPrefab, newDball;
     public static bool hitdone;
     /// <summary>
     /// lasthit holds the tag of the surface the ball last left, and hitnow the tag it has just
@@ -59,7 +59,7 @@ public class RealBall : MonoBehaviour
         // change only the ball and not other colliders.
         GameObject.FindGameObjectWithTag("RBall").GetComponent<SphereCollider>().material.bounciness = 0.8f;
         GameObject.FindGameObjectWithTag("RBall").GetComponent<SphereCollider>().material.dynamicFriction = 0.2f;
-        Meter.x = 1;
+        Meter.speed = 1;
         GameObject.FindGameObjectWithTag("MBall").GetComponent<RectTransform>().localPosition = Meter.initposofMball;
         hitdone = false;
         BatsMan = GameObject.FindGameObjectWithTag("Batsman");
@@ -80,7 +80,7 @@ public class RealBall : MonoBehaviour
         // Polls from 5 seconds after release, then every 3 seconds, so a ball that has stopped
         // rolling still ends the delivery.
         InvokeRepeating("checkspeed", 5f, 3f);
-        dball = Resources.Load("dBall") as GameObject;
+        dballPrefab = Resources.Load("dBall") as GameObject;
    }
     public float ballvelocity;
     /// <summary>
@@ -203,8 +203,8 @@ public class RealBall : MonoBehaviour
             if (GameObject.FindGameObjectWithTag("DBall") == null)
             {
                 // Pushed along the contact normal with a random force from 1000 to 1500.
-                Dball = Instantiate(dball, transform.position, transform.rotation);
-                Dball.GetComponent<Rigidbody>().AddForce(contact.normal * UnityEngine.Random.Range(1000f, 1500f));
+                newDball = Instantiate(dballPrefab, transform.position, transform.rotation);
+                newDball.GetComponent<Rigidbody>().AddForce(contact.normal * UnityEngine.Random.Range(1000f, 1500f));
             }
 
             // A zero delay runs killthis on a later frame, after this collision has finished.
@@ -234,8 +234,8 @@ public class RealBall : MonoBehaviour
             GetComponent<Rigidbody>().AddRelativeTorque(-Vector3.forward);
             if (GameObject.FindGameObjectWithTag("DBall") == null)
             {
-                Dball = Instantiate(dball, transform.position, transform.rotation);
-                Dball.GetComponent<Rigidbody>().AddForce(contact.normal * UnityEngine.Random.Range(1000f, 1500f));
+                newDball = Instantiate(dballPrefab, transform.position, transform.rotation);
+                newDball.GetComponent<Rigidbody>().AddForce(contact.normal * UnityEngine.Random.Range(1000f, 1500f));
             }
 
             Invoke("killthis", 0f);
@@ -551,8 +551,8 @@ public class RealBall : MonoBehaviour
             SoundManager.PlaySFX("Fence");
             if (GameObject.FindGameObjectWithTag("DBall") == null)
             {
-                Dball = Instantiate(dball, transform.position, transform.rotation);
-                Dball.GetComponent<Rigidbody>().AddForce(contact.normal * UnityEngine.Random.Range(1000f, 1500f));
+                newDball = Instantiate(dballPrefab, transform.position, transform.rotation);
+                newDball.GetComponent<Rigidbody>().AddForce(contact.normal * UnityEngine.Random.Range(1000f, 1500f));
             }
             death("0", true);
 

@@ -118,7 +118,7 @@ public class GameTests
 		// with a ball in play, the meter stops half a second after a swipe shot
 		Bowl(p);
 		p.Do("swipe 300 0", "wait 0.6");
-		Assert.Equal(0, (int)p.Static("Meter", "x"));
+		Assert.Equal(0, (int)p.Static("Meter", "speed"));
 		p.Do("hit Bat", "hit 1", "wait 0.3");
 		p.Until("[anim] Umpire: UWait2");
 		Assert.Contains("[anim] Batsman: Hook_4_1", p.Do("swipe 300 0"));
