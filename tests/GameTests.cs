@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-/// <summary>Jobs 10 to 19: the innings in the game scene, played through the host's commands.</summary>
+/// <summary>The innings in the game scene, played through the host's commands.</summary>
 public class GameTests
 {
 	static Play Game(string mode = "Real", int overs = 0, int difficulty = 0, params string[] menuTaps) =>
@@ -21,7 +21,7 @@ public class GameTests
 	static dynamic Find(Play p, string name) => p.Call("UnityEngine.GameObject", "Find", name);
 	static dynamic Tagged(Play p, string tag) => p.Call("UnityEngine.GameObject", "FindGameObjectWithTag", tag);
 
-	// ---------- job 10: innings start ----------
+	// ---------- innings start ----------
 
 	[Fact]
 	public void TheInningsStartsWithTheTargetTheRowsAndTheHud()
@@ -40,7 +40,7 @@ public class GameTests
 		Assert.Equal("1", p.Pref("gameplayvisited"));
 	}
 
-	// ---------- job 11: deliveries ----------
+	// ---------- deliveries ----------
 
 	[Fact]
 	public void SixBallsMakeAnOverThenTheBowlerChangesTheEndsSwapAndBowlingResumes()
@@ -73,7 +73,7 @@ public class GameTests
 		Assert.Equal("0.0", p.Text("HUD/Overs"));
 	}
 
-	// ---------- job 12: batting controls ----------
+	// ---------- batting controls ----------
 
 	[Fact]
 	public void ShotButtonsAndKeysChooseTheShotByStanceAndHand()
@@ -164,7 +164,7 @@ public class GameTests
 		Assert.Contains("[anim] Batsman: Hook_6_1", p.Do("tap Batsman.SuperRight"));
 	}
 
-	// ---------- job 13: scoring ----------
+	// ---------- scoring ----------
 
 	[Fact]
 	public void SixesFoursRunZonesFieldersAndDotsScore()
@@ -255,7 +255,7 @@ public class GameTests
 		Assert.Contains("[sfx] 1H", p.Do("hit Bat", "hit 1", "wait 0.3"));
 	}
 
-	// ---------- job 14: dismissals ----------
+	// ---------- dismissals ----------
 
 	[Fact]
 	public void BowledShowsTheOutPanelAWatchedVideoMakesItNotOutAndSkipLetsItStand()
@@ -324,7 +324,7 @@ public class GameTests
 		Assert.Null(p.Text("OutPanel/OutStyle"));
 	}
 
-	// ---------- job 15: innings end ----------
+	// ---------- innings end ----------
 
 	[Fact]
 	public void PassingTheChaseWinsAndContinueReplaysWithAFreshManager()
@@ -430,7 +430,7 @@ public class GameTests
 		Assert.DoesNotContain("[exception]", p.Output);
 	}
 
-	// ---------- job 16: pause and in-game panels ----------
+	// ---------- pause and in-game panels ----------
 
 	[Fact]
 	public void EscapeAsksThenLeavesTheInningsForIntroAndTheNextInningsIsPlayed()
@@ -488,7 +488,7 @@ public class GameTests
 		Assert.Contains("[music] game theme (loop)", p.Do("tap Manager.pause_btn_Action", "wait 0.2"));
 	}
 
-	// ---------- job 17: config panel ----------
+	// ---------- config panel ----------
 
 	[Fact]
 	public void TheConfigPanelKeepsForcesInRangeAndSavesThem()
@@ -508,7 +508,7 @@ public class GameTests
 		Assert.Equal(4000f, (float)p.Static("RealBall", "Hookpower"));
 	}
 
-	// ---------- job 18: scene effects ----------
+	// ---------- scene effects ----------
 
 	[Fact]
 	public void CamerasUmpireRunnerBowlerMeterAndCleanUpFollowTheBall()
@@ -548,7 +548,7 @@ public class GameTests
 		Assert.True(moved > meter + 8);
 	}
 
-	// ---------- job 19: Super-mode tutorial ----------
+	// ---------- Super-mode tutorial ----------
 
 	[Fact]
 	public void OnTheFirstVisitSuperModeSlowsTheBallAndShowsTheHitHintUntilATap()

@@ -5,7 +5,7 @@ using System.Text;
 using System.Threading;
 using Xunit;
 
-/// <summary>Jobs 1 to 9: first run, splash, menus and mode selection, driven through the host's scenes.</summary>
+/// <summary>First run, splash, menus and mode selection, driven through the host's scenes.</summary>
 public class MenuTests
 {
 	const string Obb = "storage/Android/obb/com.example.cricket/main.1.com.example.cricket.obb";
@@ -59,7 +59,7 @@ public class MenuTests
 		return p.Output;
 	}
 
-	// ---------- job 1: first-run expansion file check ----------
+	// ---------- first-run expansion file check ----------
 
 	[Fact]
 	public void FirstRunWithTheExpansionFileGoesToIntro()
@@ -110,7 +110,7 @@ public class MenuTests
 		Assert.Contains("[scene] Intro", p.Do("wait 5.1"));
 	}
 
-	// ---------- job 2: splash ----------
+	// ---------- splash ----------
 
 	[Fact]
 	public void IntroShowsAHintPlaysMusicAndOpensTheMenuAfterTwoSeconds()
@@ -152,7 +152,7 @@ public class MenuTests
 		Assert.DoesNotContain("[quit]", p.Output);
 	}
 
-	// ---------- job 3: quick play ----------
+	// ---------- quick play ----------
 
 	[Fact]
 	public void QuickPlayIndiaAgainstAustraliaReachesTheGameWithBothSidesAndATarget()
@@ -225,7 +225,7 @@ public class MenuTests
 		Assert.Contains("[scene] ModeSelection", p.Do("tap UI_Manager.watchvideo"));
 	}
 
-	// ---------- job 4: practice ----------
+	// ---------- practice ----------
 
 	[Fact]
 	public void PracticeStoresAHundredOversAndStartsAPracticeInnings()
@@ -240,7 +240,7 @@ public class MenuTests
 		Assert.DoesNotContain("[exception]", p.Output);
 	}
 
-	// ---------- job 5 and 6: knockout and series draws ----------
+	// ---------- knockout and series draws ----------
 
 	static string[] Slots(Play p, string field, int count)
 	{
@@ -298,7 +298,7 @@ public class MenuTests
 		Assert.Equal("Non", p.Pref("ChallengeType"));
 	}
 
-	// ---------- job 7: language ----------
+	// ---------- language ----------
 
 	[Fact]
 	public void HindiShowsNamesOnlyAndEnglishNamesWithRoles()
@@ -312,7 +312,7 @@ public class MenuTests
 		Assert.Equal("Arjun Rao (Batsman)", p.Text("TeamPanels/BattingLineup/Bar/PlayerName"));
 	}
 
-	// ---------- job 8: menu panels ----------
+	// ---------- menu panels ----------
 
 	[Fact]
 	public void MenuPanelsOpenAndClose()
@@ -347,7 +347,7 @@ public class MenuTests
 		Assert.DoesNotContain("[music]", p.Do("tap UI_Manager.info_btn_action", "tap UI_Manager.watchvideo", "wait 6"));
 	}
 
-	// ---------- job 9: mode selection ----------
+	// ---------- mode selection ----------
 
 	[Fact]
 	public void ModeSelectionStoresTheModeThenLoadsTheGame()
