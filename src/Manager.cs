@@ -969,24 +969,11 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
         playerList = new List<CurrentBatsMan>();
         bowList = new List<BowlerPlayer>();
 
-        List<CurrentBatsMan> CopyPlayerList = new List<CurrentBatsMan>();
-        List<BowlerPlayer> CopyBowList = new List<BowlerPlayer>();
-
-        foreach (CurrentBatsMan item in battingTeam.players)
-        {
-            CopyPlayerList.Add(item);
-        }
-
-        foreach (BowlerPlayer item in bowt.players)
-        {
-            CopyBowList.Add(item);
-        }
-
         // Takes exactly the first 11 batsmen. The saved list must hold at least 11, or indexing
         // throws.
         for (int j = 0; j < 11; j++)
         {
-            playerList.Add(CopyPlayerList[j]);
+            playerList.Add(battingTeam.players[j]);
         }
 
         // One bar and four text cells per batsman, added in playerList order. panelupdates finds
@@ -1055,7 +1042,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
         // swapbowler cycles through indices 0–5.
         for (int j = 0; j < 6; j++)
         {
-            bowList.Add(CopyBowList[j]);
+            bowList.Add(bowt.players[j]);
         }
 
 
@@ -2103,7 +2090,7 @@ if (PlayerPrefs.GetString("BattingTN") == "ZIM")
                 else
                 if (PlayerPrefs.GetString("GameMode") == "Super")
                 {
-                    RForce = forcevalues[UnityEngine.Random.Range(0, 4)];
+                    RForce = forcevalues[UnityEngine.Random.Range(0, forcevalues.Length)];
                 }
 
 

@@ -11,7 +11,7 @@ public class camManager : MonoBehaviour
 	{
 		GameObject ball = GameObject.FindGameObjectWithTag ("RBall");
 		// The camera follows the ball only while a tagged ball exists and is active.
-		if (ball != null && GameObject.FindGameObjectWithTag ("RBall").activeInHierarchy) {
+		if (ball != null && ball.activeInHierarchy) {
 			this.gameObject.transform.LookAt (ball.transform.position);
 			if (this.gameObject.activeInHierarchy) {
 				GetComponent<Animator> ().Play ("camZoom", 0);
