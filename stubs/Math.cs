@@ -92,7 +92,6 @@ namespace UnityEngine
 	{
 		internal const float Deg2Rad = (float)(Math.PI / 180);
 		internal const float Rad2Deg = (float)(180 / Math.PI);
-		public static int RoundToInt(float f) => (int)Math.Round(f);
 		public static float Round(float f) => (float)Math.Round(f);
 		public static float Abs(float f) => Math.Abs(f);
 		public static int Abs(int i) => Math.Abs(i);
